@@ -1,0 +1,10 @@
+using System;
+
+namespace ZenneVio.BusinessObjects.DTOs
+{
+    public interface IDTOTrackedItemPropertyValue
+    {
+        Guid Id { get; set; }
+        string Value { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZenneVio.BusinessObjects.Objects
+{
+    public interface ICheckConcurrent
+    {
+        byte[] ConcurrencyTimestamp { get; set; }
+    }
+}

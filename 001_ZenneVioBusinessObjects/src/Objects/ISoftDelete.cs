@@ -1,0 +1,7 @@
+namespace ZenneVio.BusinessObjects.Objects
+{
+    public interface ISoftDelete
+    {
+        bool IsDeleted { get; set; }
+    }
+}

@@ -1,0 +1,420 @@
+using System;
+using Microsoft.AspNetCore.Http;
+using System.Security.Claims;
+using ZenneVio.Infrastructure.Enumerations;
+namespace ZenneVio.BusinessObjects.Resources
+{
+    public partial class DradatraResources
+    {
+		        public static string ToastSuccessTrackedItemDeleted(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ToastSuccessTrackedItemDeleted"];
+        }
+
+                public static string ErrorMaxLength50(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ErrorMaxLength50"];
+        }
+
+                public static string QuestionnaireStart(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "QuestionnaireStart"];
+        }
+
+                public static string ErrorValidationQuestionnaireDescriptionTitle(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ErrorValidationQuestionnaireDescriptionTitle"];
+        }
+
+                public static string QuestionnaireBuild(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "QuestionnaireBuild"];
+        }
+
+                public static string ErrorGetAllMenuItems(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ErrorGetAllMenuItems"];
+        }
+
+                public static string UserEnabled(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "UserEnabled"];
+        }
+
+                public static string QuestionnaireBuildStartSectionTitle(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "QuestionnaireBuildStartSectionTitle"];
+        }
+
+                public static string Logout(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "Logout"];
+        }
+
+                public static string SelectConditionQuestion(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "SelectConditionQuestion"];
+        }
+
+                public static string ForgottenYourPassword(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ForgottenYourPassword"];
+        }
+
+                public static string AssignmentImportTypeTabTitle(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "AssignmentImportTypeTabTitle"];
+        }
+
+                public static string WelcomeMessage(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "WelcomeMessage"];
+        }
+
+                public static string ToastSuccessSectionGroupDeleted(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ToastSuccessSectionGroupDeleted"];
+        }
+
+                public static string Update(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "Update"];
+        }
+
+                public static string ToastErrorAnswerTypeNotSelected(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ToastErrorAnswerTypeNotSelected"];
+        }
+
+                public static string UserOrganisation(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "UserOrganisation"];
+        }
+
+                public static string ChooseQuestionnaire(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ChooseQuestionnaire"];
+        }
+
+                public static string ToastSuccessSavingToPDF(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ToastSuccessSavingToPDF"];
+        }
+
+                public static string IsAnUpdate(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "IsAnUpdate"];
+        }
+
+                public static string ImportDataNotes(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ImportDataNotes"];
+        }
+
+                public static string DataExportStartDate(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "DataExportStartDate"];
+        }
+
+                public static string ChooseValueType(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ChooseValueType"];
+        }
+
+                public static string QuestionnaireNoQuestionnairesToReview(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "QuestionnaireNoQuestionnairesToReview"];
+        }
+
+                public static string AccessDeniedBlurb(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "AccessDeniedBlurb"];
+        }
+
+                public static string UserEmailAddress(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "UserEmailAddress"];
+        }
+
+                public static string ErrorDeleteMappingNotFound(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ErrorDeleteMappingNotFound"];
+        }
+
+                public static string AnswerType(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "AnswerType"];
+        }
+
+                public static string NewOrganisation(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "NewOrganisation"];
+        }
+
+                public static string AnswerTypeHtmlInputType(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "AnswerTypeHtmlInputType"];
+        }
+
+                public static string PrintPDF(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "PrintPDF"];
+        }
+
+                public static string AssignmentImportTypeMappingBlurb(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "AssignmentImportTypeMappingBlurb"];
+        }
+
+                public static string ToastErrorReviewStateNotUpdated(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ToastErrorReviewStateNotUpdated"];
+        }
+
+                public static string NotApproved(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "NotApproved"];
+        }
+
+                public static string ChooseOrganisation(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ChooseOrganisation"];
+        }
+
+                public static string QuestionnaireBuildInstructions(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "QuestionnaireBuildInstructions"];
+        }
+
+                public static string ErrorGetImportTypeMappings(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ErrorGetImportTypeMappings"];
+        }
+
+                public static string SectionCondition2Answer(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "SectionCondition2Answer"];
+        }
+
+                public static string DataReviewList(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "DataReviewList"];
+        }
+
+                public static string ChooseLCSCategory(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ChooseLCSCategory"];
+        }
+
+                public static string ToastErrorWelcomeMessage(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ToastErrorWelcomeMessage"];
+        }
+
+                public static string DateTime(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "DateTime"];
+        }
+
+                public static string SectionConditional(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "SectionConditional"];
+        }
+
+                public static string ValueToAddPlaceholder(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ValueToAddPlaceholder"];
+        }
+
+                public static string Submit(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "Submit"];
+        }
+
+                public static string OrganisationDescription(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "OrganisationDescription"];
+        }
+
+                public static string QuestionnaireBuildNoSectionsExist(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "QuestionnaireBuildNoSectionsExist"];
+        }
+
+                public static string AssignmentNoAssignments(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "AssignmentNoAssignments"];
+        }
+
+                public static string QuestionnaireBuildDefaultSectionTitle(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "QuestionnaireBuildDefaultSectionTitle"];
+        }
+
+                public static string SelectTrackedItemType(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "SelectTrackedItemType"];
+        }
+
+                public static string ErrorDeletingTrackedItem(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ErrorDeletingTrackedItem"];
+        }
+
+                public static string ToastWelcomeMessageTitle(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ToastWelcomeMessageTitle"];
+        }
+
+                public static string DataExportBlurb(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "DataExportBlurb"];
+        }
+
+                public static string ResendWelcomeEmail(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ResendWelcomeEmail"];
+        }
+
+                public static string ErrorCloneQuestionnaire(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ErrorCloneQuestionnaire"];
+        }
+
+                public static string ErrorCreateOrUpdateSectionGroup(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ErrorCreateOrUpdateSectionGroup"];
+        }
+
+                public static string AddressSearchPlaceholder(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "AddressSearchPlaceholder"];
+        }
+
+                public static string ErrorCreateOrUpdateOrganisation(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ErrorCreateOrUpdateOrganisation"];
+        }
+
+                public static string ToastErrorSectionNotValid(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ToastErrorSectionNotValid"];
+        }
+
+                public static string ToastSuccessAnswerTypeValuesUpdated(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ToastSuccessAnswerTypeValuesUpdated"];
+        }
+
+                public static string ConfirmEmailThankyou(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ConfirmEmailThankyou"];
+        }
+
+                public static string EndLongitude(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "EndLongitude"];
+        }
+
+                public static string ToastErrorTrackedItemPropertiesNotAdded(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ToastErrorTrackedItemPropertiesNotAdded"];
+        }
+
+                public static string ToastErrorSectionNotFound(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ToastErrorSectionNotFound"];
+        }
+
+                public static string EnterYourEmailAddress(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "EnterYourEmailAddress"];
+        }
+
+                public static string AssignmentFindImportFile(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "AssignmentFindImportFile"];
+        }
+
+                public static string AnswerTypeMandatory(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "AnswerTypeMandatory"];
+        }
+
+                public static string FilterByUser(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "FilterByUser"];
+        }
+
+                public static string AliasForValue(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "AliasForValue"];
+        }
+
+                public static string AutoApprove(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "AutoApprove"];
+        }
+
+                public static string ErrorProcessImportData(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ErrorProcessImportData"];
+        }
+
+                public static string ToastSectionGroupTitle(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ToastSectionGroupTitle"];
+        }
+
+                public static string ToastWarningDataExportSelection(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ToastWarningDataExportSelection"];
+        }
+
+                public static string Contact(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "Contact"];
+        }
+
+                public static string ToastSuccessTrackedItemPropertiesAdded(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ToastSuccessTrackedItemPropertiesAdded"];
+        }
+
+                public static string AssignmentNoTypeMapping(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "AssignmentNoTypeMapping"];
+        }
+
+                public static string OrganisationQuestionnaireNoAssignment(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "OrganisationQuestionnaireNoAssignment"];
+        }
+
+                public static string TotalTrackedItems(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "TotalTrackedItems"];
+        }
+
+                public static string DataExportTypeSelect(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "DataExportTypeSelect"];
+        }
+
+                public static string SectionGroup(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "SectionGroup"];
+        }
+
+                public static string ChooseFieldType(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ChooseFieldType"];
+        }
+
+                public static string ErrorGetQuestionnaire(string modelType)
+        {
+            return ResourceValues[(String.IsNullOrWhiteSpace(modelType) ? nameof(OrganisationModelType.None) : modelType) + "ErrorGetQuestionnaire"];
+        }
+
+            }
+}

@@ -1,0 +1,6 @@
+namespace ZenneVio.BusinessObjects.Resources
+{
+    public partial class DradatraResources
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZenneVio.BusinessObjects.ViewModels.Abstract
+{
+    public interface IEditModel
+    {
+        int Page { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZenneVio.BusinessObjects.ViewModels.Concrete
+{
+    public class DashboardViewModel : BaseViewModel
+    {
+        public string WelcomeMessage { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZenneVio.BusinessObjects.ViewModels.Concrete
+{
+    public class OrganisationWelcomeViewModel : BaseViewModel
+    {
+        public string WelcomeMessage { get; set; }
+    }
+}

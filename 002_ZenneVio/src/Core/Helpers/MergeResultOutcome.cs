@@ -1,0 +1,11 @@
+using ZenneVio.Core.Services.Storage;
+
+namespace ZenneVio.Core.Helpers
+{
+    public enum MergeResultOutcome
+    {
+        Failure,
+        Offline,
+        Success
+    }
+}

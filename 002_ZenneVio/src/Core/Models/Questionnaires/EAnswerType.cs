@@ -1,0 +1,13 @@
+namespace ZenneVio.Core.Models.Questionnaires
+{
+    public enum EAnswerType
+    {
+        Text = 1,
+        Number,
+        Date,
+        Time,
+        SingleSelection,
+        MultiSelection,
+        Images
+    }
+}

@@ -1,0 +1,10 @@
+namespace ZenneVio.Core.Models.Randomiser
+{
+    public enum RandomiserSetState
+    {
+        NotStarted,
+        InProgress,
+        Expired,
+        Complete
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace ZenneVio.Core.Services
+{
+    public interface IDateTimeProvider
+    {
+        DateTime UtcNow { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZenneVio.Core.Services.Storage
+{
+    public interface IEntity
+    {
+        int SqliteId { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZenneVio.Validations
+{
+    public interface IValidity
+    {
+        bool IsValid { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Threading.Tasks;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.AspNetCore.Identity;
+
+namespace ZenneVio.Infrastructure.Interfaces
+{
+   public interface ICheckRole
+    {
+        Task AddStandardRolesAsync();
+    }
+}

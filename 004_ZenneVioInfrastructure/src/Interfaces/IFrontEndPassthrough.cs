@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace ZenneVio.Infrastructure.Interfaces
+{
+    public interface IFrontEndPassthrough
+    {
+        IDictionary<string, string> KeyValues { get; set; }
+    }
+}
