@@ -1,4 +1,4 @@
-using ZenneVio.Infrastructure.Enumerations;
+using ModelTypeEnum = ZenneVio.Infrastructure.Enumerations.OrganisationModelType;
 using System;
 
 namespace ZenneVio.BusinessObjects.Resources
@@ -7,567 +7,567 @@ namespace ZenneVio.BusinessObjects.Resources
     {
         public static String ErrorRandomizerInit(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ErrorRandomizerInit"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ErrorRandomizerInit"];
 
 
         }
 
         public static String ToastSuccessImport(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ToastSuccessImport"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ToastSuccessImport"];
 
 
         }
 
         public static String NewClonePrefix(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "NewClonePrefix"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "NewClonePrefix"];
 
 
         }
 
         public static String QuestionnaireEnabled(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "QuestionnaireEnabled"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "QuestionnaireEnabled"];
 
 
         }
 
         public static String DataExportList(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "DataExportList"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "DataExportList"];
 
 
         }
 
         public static String ToastErrorInvalidDateFormat(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ToastErrorInvalidDateFormat"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ToastErrorInvalidDateFormat"];
 
 
         }
 
         public static String SuccessDeleteAnswerType(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "SuccessDeleteAnswerType"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "SuccessDeleteAnswerType"];
 
 
         }
 
         public static String DeleteQuestionnaireSection(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "DeleteQuestionnaireSection"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "DeleteQuestionnaireSection"];
 
 
         }
 
         public static String RoleModelMenusNone(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "RoleModelMenusNone"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "RoleModelMenusNone"];
 
 
         }
 
         public static String ErrorGetOrganisationMessage(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ErrorGetOrganisationMessage"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ErrorGetOrganisationMessage"];
 
 
         }
 
         public static String RoleModelMenuTitle(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "RoleModelMenuTitle"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "RoleModelMenuTitle"];
 
 
         }
 
         public static String ErrorMappingTypeToSurveyBadQuestionnaireOrType(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ErrorMappingTypeToSurveyBadQuestionnaireOrType"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ErrorMappingTypeToSurveyBadQuestionnaireOrType"];
 
 
         }
 
         public static String ToastErrorAssignment(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ToastErrorAssignment"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ToastErrorAssignment"];
 
 
         }
 
         public static String QuestionnaireEnd(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "QuestionnaireEnd"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "QuestionnaireEnd"];
 
 
         }
 
         public static String ErrorValidationAnswerTypeValueCountTitle(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ErrorValidationAnswerTypeValueCountTitle"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ErrorValidationAnswerTypeValueCountTitle"];
 
 
         }
 
         public static String CouldNotBeSaved(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "CouldNotBeSaved"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "CouldNotBeSaved"];
 
 
         }
 
         public static String SectionEnabled(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "SectionEnabled"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "SectionEnabled"];
 
 
         }
 
         public static String ErrorGetTrackedItems(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ErrorGetTrackedItems"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ErrorGetTrackedItems"];
 
 
         }
 
         public static String ErrorRequired(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ErrorRequired"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ErrorRequired"];
 
 
         }
 
         public static String ErrorNotifyIncompleteAssignments(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ErrorNotifyIncompleteAssignments"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ErrorNotifyIncompleteAssignments"];
 
 
         }
 
         public static String AnswerTypeRegexValue(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "AnswerTypeRegexValue"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "AnswerTypeRegexValue"];
 
 
         }
 
         public static String ErrorGetRoleModelMenu(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ErrorGetRoleModelMenu"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ErrorGetRoleModelMenu"];
 
 
         }
 
         public static String ErrorSetOrganisationMessage(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ErrorSetOrganisationMessage"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ErrorSetOrganisationMessage"];
 
 
         }
 
         public static String ChooseReportingDataType(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ChooseReportingDataType"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ChooseReportingDataType"];
 
 
         }
 
         public static String QuestionnaireNoDataToReview(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "QuestionnaireNoDataToReview"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "QuestionnaireNoDataToReview"];
 
 
         }
 
         public static String ErrorDeleteSection(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ErrorDeleteSection"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ErrorDeleteSection"];
 
 
         }
 
         public static String AnswerTypePleaseCreate(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "AnswerTypePleaseCreate"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "AnswerTypePleaseCreate"];
 
 
         }
 
         public static String AnswerTypeReportingDataType(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "AnswerTypeReportingDataType"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "AnswerTypeReportingDataType"];
 
 
         }
 
         public static String ErrorValidationExceptionTitle(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ErrorValidationExceptionTitle"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ErrorValidationExceptionTitle"];
 
 
         }
 
         public static String Approved(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "Approved"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "Approved"];
 
 
         }
 
         public static String AnswerTypeIsSystemOnly(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "AnswerTypeIsSystemOnly"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "AnswerTypeIsSystemOnly"];
 
 
         }
 
         public static String ErrorGeneratingRandomAssignmentBadParams(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ErrorGeneratingRandomAssignmentBadParams"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ErrorGeneratingRandomAssignmentBadParams"];
 
 
         }
 
         public static String AssignmentImportType(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "AssignmentImportType"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "AssignmentImportType"];
 
 
         }
 
         public static String ErrorGettingAssignments(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ErrorGettingAssignments"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ErrorGettingAssignments"];
 
 
         }
 
         public static String TrackedItemDetailTitle(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "TrackedItemDetailTitle"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "TrackedItemDetailTitle"];
 
 
         }
 
         public static String ToastSectionTitle(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ToastSectionTitle"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ToastSectionTitle"];
 
 
         }
 
         public static String UsersController_AllUsers_AllOrganisations(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "UsersController_AllUsers_AllOrganisations"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "UsersController_AllUsers_AllOrganisations"];
 
 
         }
 
         public static String ToastErrorSectionSave(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ToastErrorSectionSave"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ToastErrorSectionSave"];
 
 
         }
 
         public static String NoQuestionsInSection(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "NoQuestionsInSection"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "NoQuestionsInSection"];
 
 
         }
 
         public static String PleaseSelect(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "PleaseSelect"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "PleaseSelect"];
 
 
         }
 
         public static String QuestionnaireList(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "QuestionnaireList"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "QuestionnaireList"];
 
 
         }
 
         public static String QuestionnaireName(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "QuestionnaireName"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "QuestionnaireName"];
 
 
         }
 
         public static String QuestionnaireEdit(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "QuestionnaireEdit"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "QuestionnaireEdit"];
 
 
         }
 
         public static String OrganisationQuestionnaireAssignment(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "OrganisationQuestionnaireAssignment"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "OrganisationQuestionnaireAssignment"];
 
 
         }
 
         public static String ExportData(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ExportData"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ExportData"];
 
 
         }
 
         public static String SelectFile(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "SelectFile"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "SelectFile"];
 
 
         }
 
         public static String ToastSuccessSurveyDeleted(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ToastSuccessSurveyDeleted"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ToastSuccessSurveyDeleted"];
 
 
         }
 
         public static String ImageForSection(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ImageForSection"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ImageForSection"];
 
 
         }
 
         public static String Reports(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "Reports"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "Reports"];
 
 
         }
 
         public static String AssignmentDialogueTitle(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "AssignmentDialogueTitle"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "AssignmentDialogueTitle"];
 
 
         }
 
         public static String ErrorChartDataForQuestion(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ErrorChartDataForQuestion"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ErrorChartDataForQuestion"];
 
 
         }
 
         public static String ErrorRequiredEndDateTime(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ErrorRequiredEndDateTime"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ErrorRequiredEndDateTime"];
 
 
         }
 
         public static String ErrorGetDataExports(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ErrorGetDataExports"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ErrorGetDataExports"];
 
 
         }
 
         public static String ErrorSectionQuestions(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ErrorSectionQuestions"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ErrorSectionQuestions"];
 
 
         }
 
         public static String ErrorMappingTypeToSurvey(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ErrorMappingTypeToSurvey"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ErrorMappingTypeToSurvey"];
 
 
         }
 
         public static String ChooseMinimumMobileAppVersion(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ChooseMinimumMobileAppVersion"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ChooseMinimumMobileAppVersion"];
 
 
         }
 
         public static String AssignmentDeleteMappingError(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "AssignmentDeleteMappingError"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "AssignmentDeleteMappingError"];
 
 
         }
 
         public static String SectionCondition2Question(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "SectionCondition2Question"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "SectionCondition2Question"];
 
 
         }
 
         public static String ErrorRequiredDescription(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ErrorRequiredDescription"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ErrorRequiredDescription"];
 
 
         }
 
         public static String AssignmentUserWardSelectError(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "AssignmentUserWardSelectError"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "AssignmentUserWardSelectError"];
 
 
         }
 
         public static String AnswerTypeCreate(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "AnswerTypeCreate"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "AnswerTypeCreate"];
 
 
         }
 
         public static String AssignmentDialogueInfo(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "AssignmentDialogueInfo"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "AssignmentDialogueInfo"];
 
 
         }
 
         public static String IsClonable(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "IsClonable"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "IsClonable"];
 
 
         }
 
         public static String ErrorGeneratingRandomAssignmentNoTypes(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ErrorGeneratingRandomAssignmentNoTypes"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ErrorGeneratingRandomAssignmentNoTypes"];
 
 
         }
 
         public static String ErrorUpdateAnswerTypeValues(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ErrorUpdateAnswerTypeValues"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ErrorUpdateAnswerTypeValues"];
 
 
         }
 
         public static String RoleModelMenuHeading(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "RoleModelMenuHeading"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "RoleModelMenuHeading"];
 
 
         }
 
         public static String HasBeenSaved(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "HasBeenSaved"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "HasBeenSaved"];
 
 
         }
 
         public static String ErrorUpdateDataReviewState(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ErrorUpdateDataReviewState"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ErrorUpdateDataReviewState"];
 
 
         }
 
         public static String ToastErrorTrackedItemNotUpdated(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ToastErrorTrackedItemNotUpdated"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ToastErrorTrackedItemNotUpdated"];
 
 
         }
 
         public static String Greeting(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "Greeting"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "Greeting"];
 
 
         }
 
         public static String ErrorValidationAnswerTypeValueCount(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ErrorValidationAnswerTypeValueCount"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ErrorValidationAnswerTypeValueCount"];
 
 
         }
 
         public static String ToastSuccessDeleteMapping(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ToastSuccessDeleteMapping"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ToastSuccessDeleteMapping"];
 
 
         }
 
         public static String QuestionnaireMobileAppVersion(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "QuestionnaireMobileAppVersion"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "QuestionnaireMobileAppVersion"];
 
 
         }
 
         public static String UserEmail(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "UserEmail"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "UserEmail"];
 
 
         }
 
         public static String OrganisationParent(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "OrganisationParent"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "OrganisationParent"];
 
 
         }
 
         public static String ErrorValidationAnswerTypeSystemType(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "ErrorValidationAnswerTypeSystemType"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "ErrorValidationAnswerTypeSystemType"];
 
 
         }
 
         public static String DeleteDropInstructions(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "DeleteDropInstructions"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "DeleteDropInstructions"];
 
 
         }
 
         public static String Description(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "Description"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "Description"];
 
 
         }
 
         public static String SectionGroupEdit(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "SectionGroupEdit"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "SectionGroupEdit"];
 
 
         }
 
         public static String SectionGroupName(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "SectionGroupName"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "SectionGroupName"];
 
 
         }
 
         public static String SectionGroupList(string modelType)
         {
-            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(OrganisationModelType), OrganisationModelType.Default) : modelType) + "SectionGroupList"];
+            return ResourceValues[(string.IsNullOrWhiteSpace(modelType) ? Enum.GetName(typeof(ModelTypeEnum), ModelTypeEnum.Default) : modelType) + "SectionGroupList"];
 
 
         }

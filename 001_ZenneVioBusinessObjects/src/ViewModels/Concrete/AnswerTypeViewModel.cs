@@ -13,7 +13,7 @@ namespace ZenneVio.BusinessObjects.ViewModels.Concrete
         {
             // Included default model values in convenience constructor
             MinRequiredAnswers = 1;
-            ReportingDataType = ReportingDataType.String;
+            ReportingDataType = ReportingDataType.Other;
             IsClonable = true;
         }
 

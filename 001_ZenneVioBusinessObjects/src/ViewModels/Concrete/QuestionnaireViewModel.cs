@@ -15,7 +15,7 @@ namespace ZenneVio.BusinessObjects.ViewModels.Concrete
             End = DateTime.Now.AddMonths(2);
             Enabled = true;
             ResponseTarget = 300;
-            MinimumMobileAppVersion = MobileAppVersion.Version_1_0_0;
+            MinimumMobileAppVersion = MobileAppVersion.Version1;
             IsClonable = true;
         }
 
