@@ -6,7 +6,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using ZenneVio.Core.Extensions;
 using ZenneVio.Core.Helpers;
 using ZenneVio.Core.Models.Randomiser;
 using ZenneVio.Core.Services;
@@ -206,7 +205,7 @@ namespace ZenneVio.ViewModels
 
                     var result = await _randomiserRepository.RefreshRandomiserSetsAsync();
 
-                    if (result.Result != MergeResultState.Failed)
+                    if (result.Result != MergeResultOutcome.Failure)
                     {
                         _randomiserSetsModel = result.Value;
 
@@ -294,13 +293,13 @@ namespace ZenneVio.ViewModels
 
             IsBusy = true;
 
-            if (!await _transectService.InitialiseNewInProgressTransectAsync(questionnaire.SqliteId))
+            if (!await _transectService.InitialiseNewInProgressTransectAsync(questionnaire.SqliteId, null))
             {
                 IsBusy = false;
                 return;
             }
 
-            if (questionnaire.Type == QuestionnaireType.Tracked)
+            if (questionnaire.Type == QuestionnaireType.TrackedItem)
             {
                 await NavigationService.NavigateToAsync<StartTrackedItemViewModel>();
 			}
@@ -328,7 +327,7 @@ namespace ZenneVio.ViewModels
 
             if (randomiserSet == null ||
                 randomiserSet.State == RandomiserSetState.Complete ||
-                randomiserSet.State == RandomiserSetState.Unstarted)
+                randomiserSet.State == RandomiserSetState.NotStarted)
             {
                 IsBusy = false;
                 return;

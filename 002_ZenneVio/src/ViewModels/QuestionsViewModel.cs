@@ -16,7 +16,6 @@ using ZenneVio.ViewModels.Base;
 using Xamarin.Forms;
 using ZenneVio.Exceptions;
 using System.Linq;
-using UriImageSource = ZenneVio.Core.Elements.UriImageSource;
 using ZenneVio.Core.ViewModels;
 using ZenneVio.Services.IdentifyService;
 using ZenneVio.Services.Navigation;

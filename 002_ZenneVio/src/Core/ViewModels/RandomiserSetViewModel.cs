@@ -348,7 +348,7 @@ namespace ZenneVio.Core.ViewModels
             _messagingCenter.Subscribe<IRandomiserRepository, Guid>(this, "RandomiserSetEntryTransectComplete", (sender, id) => RandomiserSetEntryTransectComplete(id));
             _messagingCenter.Subscribe<ITransectService, Guid>(this, "RandomiserSetEntryTransectComplete", (sender, id) => RandomiserSetEntryTransectComplete(id));
 
-            Location = await _locationService.GetLocationAsync();
+            Location = await _locationService.GetLocationAsync(false);
 
             if (Location == Location.Default)
                 _snackbarHelper.Show("There was a problem finding your location.", 3000);

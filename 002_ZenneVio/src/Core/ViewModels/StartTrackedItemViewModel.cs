@@ -11,7 +11,6 @@ using ZenneVio.Core.Models.Questionnaires;
 using ZenneVio.Core.Services.Transect;
 using ZenneVio.Services.IdentifyService;
 using ZenneVio.Services.Navigation;
-using ZenneVio.ViewModels.CompletedTransect;
 using Xamarin.Forms;
 
 namespace ZenneVio.Core.ViewModels

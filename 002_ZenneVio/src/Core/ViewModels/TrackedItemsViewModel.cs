@@ -193,7 +193,7 @@ namespace ZenneVio.Core.ViewModels
                 return;
             }
 
-            if (!_transectService.Questionnaires.Any(q => q.Type == QuestionnaireType.Rap && q.Downloaded))
+            if (!_transectService.Questionnaires.Any(q => q.Type == QuestionnaireType.TrackedItem && q.Downloaded))
             {
                 Feedback = "You currently have no downloaded questionnaires.";
 
@@ -208,7 +208,7 @@ namespace ZenneVio.Core.ViewModels
             {
                 foreach (var questionnaire in _transectService.Questionnaires)
                 {
-                    if (questionnaire.Type != QuestionnaireType.Rap)
+                    if (questionnaire.Type != QuestionnaireType.TrackedItem)
                     {
                         continue;
                     }

@@ -125,7 +125,7 @@ namespace ZenneVio.Core.ViewModels
                 return;
             }
 
-            if (transect.QuestionnaireType == QuestionnaireType.Rap)
+            if (transect.QuestionnaireType == QuestionnaireType.TrackedItem)
             {
                 await NavigationService.NavigateToAsync<StartTrackedItemViewModel>();
             }

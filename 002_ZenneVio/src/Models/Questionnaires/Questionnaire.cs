@@ -94,7 +94,7 @@ namespace ZenneVio.Models.Questionnaires
         public bool IsSupported
             => MinimumMobileAppVersion switch
             {
-                MobileAppVersion.Allowed or MobileAppVersion.NotManaged => true,
+                MobileAppVersion.Version2 or MobileAppVersion.Version1 => true,
                 _ => false,
             };
 

@@ -10,13 +10,9 @@ using FormsBindableObject = Xamarin.Forms.BindableObject;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using ZenneVio.Core.Controls.Pages;
-using ZenneVio.BusinessObjects.SourceTypeStrategy;
-using ZenneVio.Core.ZenneVioCore;
-using ZenneVio.Core.Models.DataTypes;
 using ZenneVio.Core.Models.Questionnaires;
 using ZenneVio.Core.Services;
 using ZenneVio.Helpers;
-using ZenneVio.Infrastructure.Models;
 using ZenneVio.ViewModels.Base;
 
 namespace ZenneVio.Core.Controls.Questions

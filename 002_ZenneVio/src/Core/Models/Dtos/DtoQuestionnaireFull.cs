@@ -12,8 +12,9 @@ namespace ZenneVio.Core.Models.Dtos
 {
     public class DtoQuestionnaireFull : IDTOQuestionnaireFull
     {
-        [JsonConverter(typeof(ConcreteConverter<List<DtoQuestionnaire>>))]
+        [JsonConverter(typeof(ConcreteConverter<DtoQuestionnaire>))]
         public IDTOQuestionnaire Questionnaire { get; set; }
+        [JsonConverter(typeof(ConcreteConverter<List<DtoGeographicArea>>))]
         public IEnumerable<IDTOGeographicArea> GeographicAreas { get; set; }
     }
 }

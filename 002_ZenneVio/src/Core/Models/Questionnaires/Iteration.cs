@@ -1,4 +1,3 @@
-using ZenneVio.Ioc;
 using ZenneVio.ViewModels.Base;
 using System.Collections.Generic;
 using System.Linq;

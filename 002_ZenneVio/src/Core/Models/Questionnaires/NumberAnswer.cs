@@ -1,4 +1,3 @@
-using ZenneVio.Core.Infrastructure;
 using ZenneVio.Core.Models.TrackedItems;
 using ZenneVio.Core.Validations;
 using Newtonsoft.Json;

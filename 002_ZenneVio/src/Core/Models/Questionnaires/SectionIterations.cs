@@ -146,13 +146,13 @@ namespace ZenneVio.Core.Models.Questionnaires
 
         private static EQuestionType ParseQuestionType(AnswerType answerType)
         {
-            if (answerType.SystemType != null && answerType.SystemType == SystemType.ImageCapture)
+            if (answerType.SystemType != null && answerType.SystemType == SystemType.SectionImage)
                 return EQuestionType.SectionImages;
 
-            if (answerType.HtmlInputType == QuestionnaireHtmlInputType.DropDown)
+            if (answerType.HtmlInputType == QuestionnaireHtmlInputType.List)
                 return EQuestionType.DropdownList;
 
-            if (answerType.HtmlInputType == QuestionnaireHtmlInputType.AddressConfirmation)
+            if (answerType.HtmlInputType == QuestionnaireHtmlInputType.Address)
                 return EQuestionType.AddressConfirmation;
 
             if (answerType.HtmlInputType == QuestionnaireHtmlInputType.Checkbox)
@@ -161,21 +161,21 @@ namespace ZenneVio.Core.Models.Questionnaires
             if (answerType.HtmlInputType == QuestionnaireHtmlInputType.Radio)
                 return EQuestionType.CheckboxSingle;
 
-            if (answerType.HtmlInputType == QuestionnaireHtmlInputType.TextBox)
+            if (answerType.HtmlInputType == QuestionnaireHtmlInputType.SingleLineText)
             {
-                if (answerType.ValueType == AnswerValueType.DateTime)
+                if (answerType.ValueType == AnswerValueType.Date)
                     return EQuestionType.DateCalendar;
 
                 if (answerType.ValueType == AnswerValueType.Time)
                     return EQuestionType.TimeCalendar;
 
-                if (answerType.ValueType == AnswerValueType.Integer)
+                if (answerType.ValueType == AnswerValueType.Number)
                     return EQuestionType.NumberTextBox;
 
                 return EQuestionType.SingleLineTextBox;
             }
 
-            if (answerType.HtmlInputType == QuestionnaireHtmlInputType.TextArea)
+            if (answerType.HtmlInputType == QuestionnaireHtmlInputType.MultiLineText)
                 return EQuestionType.MultiLineTextBox;
 
             return EQuestionType.Unknown;

@@ -10,6 +10,8 @@ using Xamarin.Forms;
 
 namespace ZenneVio.Core.Services.Storage
 {
+    using Transect = ZenneVio.Core.Models.Questionnaires.Transect;
+
     public class TransectRepository : ITransectRepository
     {
         private readonly IZenneViosDatabase _zenneViosDatabase;

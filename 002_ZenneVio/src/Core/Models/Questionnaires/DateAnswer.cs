@@ -1,0 +1,81 @@
+using ZenneVio.Core.Models.TrackedItems;
+using ZenneVio.Core.Validations;
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Threading.Tasks;
+
+namespace ZenneVio.Core.Models.Questionnaires
+{
+    public sealed class DateAnswer : Answer<DateTime?>
+    {
+        private const string SubmitFormat = "yyyy-MM-dd";
+
+        private DateAnswer(Question question, EQuestionType questionType, DateTime? timeAnswered, bool isUpdate, DateTime? value, int sqliteId, bool isValid, List<string> errors)
+            : this(question, questionType, timeAnswered, isUpdate, value, sqliteId)
+        {
+            IsValid = isValid;
+            Errors = errors;
+        }
+
+        public DateAnswer(Question question, EQuestionType questionType, DateTime? timeAnswered = null, bool isUpdate = false, DateTime? value = null, int sqliteId = 0)
+            : base(question, questionType, EAnswerType.Date, timeAnswered, isUpdate, sqliteId)
+        {
+            Value = value;
+
+            if (question.AnswerType.Mandatory)
+            {
+                Validations.Add(new IsNotNullOrDefault<DateTime?>("Answer is required."));
+            }
+
+            this.PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName == nameof(Value))
+                {
+                    TimeAnswered = Value == null ? null : (DateTime?)DateTime.UtcNow;
+                }
+            };
+        }
+
+        public override IAnswer Copy()
+        {
+            return new DateAnswer(Question, QuestionType, TimeAnswered, IsUpdate, Value, SqliteId, IsValid, Errors);
+        }
+
+        public override Task<IEnumerable<SubmitAnswer>> ToSubmitAnswersAsync(Transect transect, Guid questionnaireId, Iteration iteration)
+        {
+            if (!Value.HasValue)
+            {
+                return Task.FromResult(Enumerable.Empty<SubmitAnswer>());
+            }
+
+            return Task.FromResult<IEnumerable<SubmitAnswer>>(new List<SubmitAnswer>
+            {
+                CreateSubmitAnswer(transect, questionnaireId, iteration, Value.Value.ToString(SubmitFormat, CultureInfo.InvariantCulture))
+            });
+        }
+
+        public override string ToString()
+        {
+            if (!Value.HasValue) return null;
+
+            return Value.Value.ToShortDateString();
+        }
+
+        public override Task<bool> ParseAnswerAsync(IEnumerable<TrackedItemAnswer> values)
+        {
+            if (values.Count() != 1) return Task.FromResult(false);
+
+            if (!DateTime.TryParseExact(values.First().AnswerValue, SubmitFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime answerValue))
+            {
+                return Task.FromResult(false);
+            }
+
+            this.Value = answerValue;
+            IsUpdate = true;
+
+            return Task.FromResult(true);
+        }
+    }
+}
