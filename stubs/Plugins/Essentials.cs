@@ -1,8 +1,10 @@
 /*
  * Stands in for the device side of Xamarin.Essentials that the app calls (Permissions,
- * Connectivity): the served package throws on these off a phone. The device here grants the
- * location permission, and reports Internet access when a network interface is up.
+ * Connectivity, Map): the served package throws on these off a phone. The device here grants the
+ * location permission, reports Internet access when a network interface is up, and its map app
+ * is the terminal: Map.OpenAsync prints where it would navigate to.
  */
+using System;
 using System.Net.NetworkInformation;
 using System.Threading.Tasks;
 
@@ -50,5 +52,27 @@ namespace Xamarin.Essentials
     {
         public static NetworkAccess NetworkAccess
             => NetworkInterface.GetIsNetworkAvailable() ? NetworkAccess.Internet : NetworkAccess.None;
+    }
+
+    public enum NavigationMode
+    {
+        Default,
+        Driving
+    }
+
+    public class MapLaunchOptions
+    {
+        public string Name { get; set; }
+
+        public NavigationMode NavigationMode { get; set; }
+    }
+
+    public static class Map
+    {
+        public static Task OpenAsync(double latitude, double longitude, MapLaunchOptions options)
+        {
+            Console.WriteLine($"[map app] {options.NavigationMode} navigation to {latitude}, {longitude}: {options.Name}");
+            return Task.CompletedTask;
+        }
     }
 }

@@ -29,6 +29,7 @@ using ZenneVio.Core.Services.TransectSubmittedService;
 using ZenneVio.Core.Services.TrackedItemService;
 using ZenneVio.Core.Services;
 using ZenneVio.Core.Services.SettingsService.Processors;
+using ZenneVio.Core.Services.SettingsService.Processors.Base;
 
 namespace ZenneVio.ViewModels.Base
 {
@@ -98,16 +99,16 @@ namespace ZenneVio.ViewModels.Base
             builder.RegisterType<TransectSubmittedService>().As<ITransectSubmittedService>().SingleInstance();
             builder.RegisterType<TrackedItemService>().As<ITrackedItemService>();
 
-            // The settings processors are registered only as their concrete types, so they must be
-            // resolved by class, not by an interface.
-            builder.RegisterType<AddExistingImageSettingsProcessor>();
-            builder.RegisterType<OrganisationModelProcessor>();
-            builder.RegisterType<RandomiserEnabledProcessor>();
-            builder.RegisterType<RandomiserInProgressLimitProcessor>();
-            builder.RegisterType<RandomiserTitleProcessor>();
-            builder.RegisterType<RandomiserUseListLocationOnly>();
-            builder.RegisterType<ToolbarBrandingProcessor>();
-            builder.RegisterType<TransectSubmittedCountEnabledProcessor>();
+            // The settings processors are registered as IProcessor, so SettingsService receives
+            // them all and hands each setting to the one with its key.
+            builder.RegisterType<AddExistingImageSettingsProcessor>().As<IProcessor>();
+            builder.RegisterType<OrganisationModelProcessor>().As<IProcessor>();
+            builder.RegisterType<RandomiserEnabledProcessor>().As<IProcessor>();
+            builder.RegisterType<RandomiserInProgressLimitProcessor>().As<IProcessor>();
+            builder.RegisterType<RandomiserTitleProcessor>().As<IProcessor>();
+            builder.RegisterType<RandomiserUseListLocationOnly>().As<IProcessor>();
+            builder.RegisterType<ToolbarBrandingProcessor>().As<IProcessor>();
+            builder.RegisterType<TransectSubmittedCountEnabledProcessor>().As<IProcessor>();
 
             // Each pair maps an implementation (Item1) to a service type (Item2), so the caller
             // can add platform services. A pair for a service already registered above overrides

@@ -5,6 +5,7 @@ using ZenneVio.ViewModels.Base;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Threading.Tasks;
 
 namespace ZenneVio.Core.Models.Questionnaires
@@ -76,10 +77,21 @@ namespace ZenneVio.Core.Models.Questionnaires
         }
 
         /// <summary>
-        /// The server keeps where the photos were stored, not the photos, so there is nothing to restore.
+        /// Each value is a photo as the blob service sent it, its bytes in base 64.
         /// </summary>
         public override Task<bool> ParseAnswerAsync(IEnumerable<TrackedItemAnswer> values)
         {
+            try
+            {
+                this.Value = new ObservableCollection<byte[]>(values.Select(v => Convert.FromBase64String(v.AnswerValue)));
+            }
+            catch (FormatException)
+            {
+                return Task.FromResult(false);
+            }
+
+            IsUpdate = true;
+
             return Task.FromResult(true);
         }
     }

@@ -1,0 +1,28 @@
+/*
+ * The application the platform head loads: it registers the app's services with the platform's
+ * own (each Item1 implementing its Item2), shows the login page or the main tabs, and starts the
+ * root view model once the app has started.
+ */
+using System;
+using System.Collections.Generic;
+using Xamarin.Forms;
+using ZenneVio.Services.Navigation;
+using ZenneVio.ViewModels.Base;
+
+namespace ZenneVio
+{
+    public class App : Application
+    {
+        public App(List<Tuple<Type, Type>> platformDependencies)
+        {
+            ViewModelLocator.RegisterDependencies(platformDependencies);
+
+            ViewModelLocator.Resolve<INavigationService>().Initialize();
+        }
+
+        protected override async void OnStart()
+        {
+            await ViewModelLocator.Resolve<INavigationService>().InitializeRootViewModelAsync();
+        }
+    }
+}
