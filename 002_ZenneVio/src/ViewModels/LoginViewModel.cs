@@ -255,11 +255,10 @@ namespace ZenneVio.ViewModels
 
         private void ShowServerEndpoint()
         {
-            // From zero, the first ten calls only count up to ten. The eleventh and every later
-            // call fill the field from the saved endpoint and show it.
-            if (_showServerClicks < 10)
+            // The tenth tap, and every later one, fills the field from the saved endpoint and
+            // shows it; once revealed, the field is shown from the start.
+            if (++_showServerClicks < 10 && !Settings.ShowServerEndpoint)
             {
-                _showServerClicks++;
                 return;
             }
 

@@ -173,6 +173,9 @@ namespace ZenneVio.Core.ViewModels
 
         private void SetVisibleRandomiserSetEntries(VisibleRegion visibleRegion)
         {
+            if (visibleRegion == null)
+                return;
+
             VisibleRandomiserSetEntries = RandomiserSetEntries.Where((Func<RandomiserSetEntryMapItem, bool>)(entry =>
                 entry.Latitude >= visibleRegion.Min.Latitude && entry.Latitude <= visibleRegion.Max.Latitude &&
                 entry.Longitude >= visibleRegion.Min.Longitude && entry.Longitude <= visibleRegion.Max.Longitude))
@@ -275,7 +278,7 @@ namespace ZenneVio.Core.ViewModels
 
             IsBusy = false;
 
-            SelectedRandomiserSetEntries = RandomiserSetEntries.Where(e => SelectedRandomiserSetEntries.Any(se => se.Id == e.Id)).ToList();
+            SelectedRandomiserSetEntries = RandomiserSetEntries.Where(e => SelectedRandomiserSetEntries?.Any(se => se.Id == e.Id) == true).ToList();
             SetVisibleRandomiserSetEntries(_visibleRegion);
         }
 
@@ -329,7 +332,7 @@ namespace ZenneVio.Core.ViewModels
             await NavigationService.NavigateToAsync<StartTransectViewModel>(null);
             IsBusy = false;
 
-            SelectedRandomiserSetEntries = RandomiserSetEntries.Where(e => SelectedRandomiserSetEntries.Any(se => se.Id == e.Id)).ToList();
+            SelectedRandomiserSetEntries = RandomiserSetEntries.Where(e => SelectedRandomiserSetEntries?.Any(se => se.Id == e.Id) == true).ToList();
             SetVisibleRandomiserSetEntries(_visibleRegion);
         }
 
@@ -402,7 +405,7 @@ namespace ZenneVio.Core.ViewModels
 
             entry.Started(transect.Id);
 
-            SelectedRandomiserSetEntries = RandomiserSetEntries.Where(e => SelectedRandomiserSetEntries.Any(se => se.Id == e.Id)).ToList();
+            SelectedRandomiserSetEntries = RandomiserSetEntries.Where(e => SelectedRandomiserSetEntries?.Any(se => se.Id == e.Id) == true).ToList();
             SetVisibleRandomiserSetEntries(_visibleRegion);
         }
 
@@ -412,9 +415,9 @@ namespace ZenneVio.Core.ViewModels
             if (entry == null)
                 return;
 
-            RandomiserSetEntries.Remove(entry);
+            RandomiserSetEntries = RandomiserSetEntries.Where(e => e != entry).ToList();
 
-            var newSelectedEntries = RandomiserSetEntries.Where(e => SelectedRandomiserSetEntries.Any(se => se.Id == e.Id)).ToList();
+            var newSelectedEntries = RandomiserSetEntries.Where(e => SelectedRandomiserSetEntries?.Any(se => se.Id == e.Id) == true).ToList();
 
             SelectedRandomiserSetEntries = newSelectedEntries.Any() ? newSelectedEntries : null;
 
