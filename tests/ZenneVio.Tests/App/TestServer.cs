@@ -13,6 +13,8 @@ namespace ZenneVio.Tests.App
     {
         private static readonly Lazy<string> Url = new Lazy<string>(Start);
 
+        public static string Address => Url.Value;
+
         public static void Use()
         {
             Settings.ServerEndpoint = Url.Value;
