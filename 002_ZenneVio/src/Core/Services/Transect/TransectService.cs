@@ -43,7 +43,7 @@ namespace ZenneVio.Core.Services.Transect
         private readonly MvxObservableCollection<Transect> _transects = new MvxObservableCollection<Transect>();
         private InProgressTransect _inProgressTransect;
         private bool _questionnairesInitialLoadComplete;
-        private bool _transectsLoaded;
+        private Guid? _transectsUserId;
 
         public TransectService(
             ILocationService locationService,
@@ -387,9 +387,12 @@ namespace ZenneVio.Core.Services.Transect
 
         #region Transects
 
+        /// <summary>
+        /// Loads the signed-in user's transects, unless they are the ones already held.
+        /// </summary>
         public async Task EnsureTransectsLoadedAsync()
         {
-            if (!_transectsLoaded)
+            if (_transectsUserId != Settings.UserId)
             {
                 await RefreshTransectsAsync();
             }
@@ -410,7 +413,7 @@ namespace ZenneVio.Core.Services.Transect
                 }
 
                 _transects.ReplaceWith(transects);
-                _transectsLoaded = true;
+                _transectsUserId = Settings.UserId;
                 return;
             }
 
