@@ -70,8 +70,11 @@ namespace ZenneVio.Tests.App
 
         public void Dispose()
         {
-            _process.StandardInput.WriteLine("quit");
-            _process.StandardInput.Close();
+            if (!_process.HasExited)
+            {
+                _process.StandardInput.WriteLine("quit");
+                _process.StandardInput.Close();
+            }
             if (!_process.WaitForExit(10000))
             {
                 _process.Kill(true);
