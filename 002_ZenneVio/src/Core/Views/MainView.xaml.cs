@@ -1,4 +1,5 @@
 using ZenneVio.Core.Controls.Pages;
+using Xamarin.Forms;
 using ZenneVio.Helpers;
 
 namespace ZenneVio.Core.Views
@@ -8,6 +9,9 @@ namespace ZenneVio.Core.Views
         public MainView()
         {
             InitializeComponent();
+
+            // The toolbar shows the organisation's branding (its field lacks the "Property" suffix XAML needs).
+            SetBinding(DradatraNavigationPage.ToolbarIcon, new Binding("ToolbarBranding"));
 
             // Only organisations that survey tracked items get their tab.
             if (!Settings.TrackedItemsEnabled)
