@@ -322,7 +322,7 @@ namespace AndroidHost
                 case RefreshView refreshView:
                     _busy |= refreshView.IsRefreshing;
                     if (enabled)
-                        _refresh = _refresh ?? (() => refreshView.IsRefreshing = true);
+                        _refresh = _refresh ?? (() => ((IVisualElementController)refreshView).SetValueFromRenderer(RefreshView.IsRefreshingProperty, true));
                     break;
             }
 
