@@ -3,8 +3,11 @@
  * Android.Content (Context), Android.Content.Res (Resources), Android.OS (Bundle), Android.Util,
  * and Android.Resource (the framework's own ids). The runtime's part of an activity's life
  * (Android's hidden performCreate/performStart/performResume) is public here, for the host.
+ * Resources names the app's resource ids from the app's Resource class (made by aapt), found in
+ * the assembly of the app's activity.
  */
 using System;
+using System.Linq;
 using Android.Content;
 using Android.Content.Res;
 using Android.OS;
@@ -49,6 +52,23 @@ namespace Android.Content.Res
 
         public DisplayMetrics DisplayMetrics { get; } = new DisplayMetrics();
 
+        internal static Type AppResource { get; set; }
+
+        public int GetIdentifier(string name, string defType, string defPackage)
+            => (int?)AppResource?.GetNestedType(char.ToUpperInvariant(defType[0]) + defType.Substring(1))?.GetField(name)?.GetRawConstantValue() ?? 0;
+
+        public string GetResourceEntryName(int resid)
+            => AppResource?.GetNestedTypes().SelectMany(type => type.GetFields()).FirstOrDefault(field => field.IsLiteral && resid.Equals(field.GetRawConstantValue()))?.Name
+               ?? throw new NotFoundException($"Resource ID #0x{resid:x}");
+
+        public class NotFoundException : Exception
+        {
+            public NotFoundException(string message)
+                : base(message)
+            {
+            }
+        }
+
         public class Theme : Java.Lang.Object
         {
         }
@@ -82,6 +102,7 @@ namespace Android.App
         public Activity()
         {
             _content = new ViewGroup(this) { Id = Android.Resource.Id.Content };
+            Resources.AppResource = Resources.AppResource ?? GetType().Assembly.GetTypes().FirstOrDefault(type => type.Name == "Resource");
         }
 
         public View FindViewById(int id) => _content.FindViewById(id);

@@ -5,7 +5,9 @@
  * services (main thread = the thread that called Init, through its SynchronizationContext),
  * the device info, the system resources, and the registration of every loaded assembly's
  * ExportRenderer and ExportEffect. A renderer follows its element as the real ones do, on
- * plain native views (Views.cs).
+ * plain native views (Views.cs), and hands the element's platform effects its views. The
+ * platform's own renderers are exported for the elements that 003 does not render itself but
+ * whose effects it adds (DatePicker, Editor, Switch).
  */
 using System;
 using System.ComponentModel;
@@ -27,6 +29,10 @@ using Android.Widget;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Platform.Android;
 using AView = Android.Views.View;
+
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.DatePicker), typeof(DatePickerRenderer))]
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.Editor), typeof(EditorRenderer))]
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.Switch), typeof(SwitchRenderer))]
 
 namespace Xamarin.Forms
 {
@@ -241,7 +247,17 @@ namespace Xamarin.Forms.Platform.Android
         public TElement NewElement { get; }
     }
 
-    public abstract class VisualElementRenderer<TElement> : ViewGroup, IVisualElementRenderer where TElement : VisualElement
+    public abstract class PlatformEffect : PlatformEffect<ViewGroup, AView>
+    {
+    }
+
+    public static class ColorExtensions
+    {
+        public static global::Android.Graphics.Color ToAndroid(this Color self)
+            => new global::Android.Graphics.Color((int)(byte)(255 * self.A) << 24 | (byte)(255 * self.R) << 16 | (byte)(255 * self.G) << 8 | (byte)(255 * self.B));
+    }
+
+    public abstract class VisualElementRenderer<TElement> : ViewGroup, IVisualElementRenderer, IEffectControlProvider where TElement : VisualElement
     {
         protected VisualElementRenderer(Context context)
             : base(context)
@@ -265,7 +281,19 @@ namespace Xamarin.Forms.Platform.Android
             if (element != null)
                 element.PropertyChanged += OnElementPropertyChanged;
             OnElementChanged(new ElementChangedEventArgs<TElement>(oldElement, element));
+            if (oldElement != null)
+                ((IElementController)oldElement).EffectControlProvider = null;
+            if (element != null)
+                ((IElementController)element).EffectControlProvider = this;
         }
+
+        void IEffectControlProvider.RegisterEffect(Effect effect)
+        {
+            if (effect is PlatformEffect platformEffect)
+                OnRegisterEffect(platformEffect);
+        }
+
+        protected virtual void OnRegisterEffect(PlatformEffect effect) => effect.SetContainer(this);
 
         protected virtual void OnElementChanged(ElementChangedEventArgs<TElement> e)
         {
@@ -294,10 +322,19 @@ namespace Xamarin.Forms.Platform.Android
 
         protected virtual TNativeView CreateNativeControl() => default;
 
+        /// <summary>The control is laid out across the screen's width, as tall as it asks.</summary>
         protected void SetNativeControl(TNativeView control)
         {
             Control = control;
             AddView(control);
+            control.Measure(MeasureSpec.MakeMeasureSpec(1080, MeasureSpecMode.Exactly), MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified));
+            control.Layout(0, 0, control.MeasuredWidth, control.MeasuredHeight);
+        }
+
+        protected override void OnRegisterEffect(PlatformEffect effect)
+        {
+            base.OnRegisterEffect(effect);
+            effect.SetControl(Control);
         }
 
         protected override void OnElementChanged(ElementChangedEventArgs<TView> e)
@@ -351,6 +388,40 @@ namespace Xamarin.Forms.Platform.Android
         }
 
         private void UpdateDate() => Control.Text = Element.Date.ToString(Element.Format);
+    }
+
+    public class EditorRenderer : ViewRenderer<Editor, EditText>
+    {
+        public EditorRenderer(Context context)
+            : base(context)
+        {
+        }
+
+        protected override EditText CreateNativeControl() => new EditText(Context);
+    }
+
+    public class SwitchRenderer : ViewRenderer<Switch, global::Android.Widget.Switch>
+    {
+        public SwitchRenderer(Context context)
+            : base(context)
+        {
+        }
+
+        protected override global::Android.Widget.Switch CreateNativeControl() => new global::Android.Widget.Switch(Context);
+
+        protected override void OnElementChanged(ElementChangedEventArgs<Switch> e)
+        {
+            base.OnElementChanged(e);
+            if (e.NewElement != null)
+                Control.Checked = e.NewElement.IsToggled;
+        }
+
+        protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            base.OnElementPropertyChanged(sender, e);
+            if (e.PropertyName == Switch.IsToggledProperty.PropertyName)
+                Control.Checked = Element.IsToggled;
+        }
     }
 
     public class WebViewRenderer : ViewRenderer<WebView, global::Android.Webkit.WebView>
@@ -421,6 +492,19 @@ namespace Xamarin.Forms.Platform.Android.AppCompat
         public NavigationPageRenderer(Context context)
             : base(context)
         {
+        }
+
+        /// <summary>The toolbar, inflated from FormsAppCompatActivity.ToolbarResource as the platform does (the stand-in's own member).</summary>
+        public AView Toolbar { get; private set; }
+
+        protected override void OnElementChanged(ElementChangedEventArgs<NavigationPage> e)
+        {
+            base.OnElementChanged(e);
+            if (e.NewElement != null && Toolbar == null && FormsAppCompatActivity.ToolbarResource != 0)
+            {
+                Toolbar = LayoutInflater.From(Context).Inflate(FormsAppCompatActivity.ToolbarResource, null);
+                AddView(Toolbar);
+            }
         }
     }
 }

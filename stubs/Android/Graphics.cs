@@ -2,7 +2,8 @@
  * Stands in for Android.Graphics and Android.Graphics.Drawables: colours, paints, rectangles,
  * bitmaps and a canvas. Nothing is rasterised: a bitmap keeps its size and the texts drawn on
  * it (so a screen without pixels can still tell what it shows), text is measured at 0.6 of the
- * text size per character, and a resource drawable or bitmap knows its resource id.
+ * text size per character, and a resource drawable or bitmap knows its resource id and a
+ * drawable its colour filter.
  */
 using System;
 using System.Collections.Generic;
@@ -23,6 +24,14 @@ namespace Android.Graphics
         public static Color White => new Color(unchecked((int)0xFFFFFFFF));
 
         public static Color Purple => new Color(unchecked((int)0xFF800080));
+    }
+
+    public static class PorterDuff
+    {
+        public enum Mode
+        {
+            SrcAtop
+        }
     }
 
     [Flags]
@@ -198,6 +207,13 @@ namespace Android.Graphics.Drawables
         public int IntrinsicWidth => 48;
 
         public int IntrinsicHeight => 48;
+
+        /// <summary>The colour of its colour filter, if any (the stand-in's own member).</summary>
+        public Android.Graphics.Color? FilterColor { get; private set; }
+
+        public void SetColorFilter(Android.Graphics.Color color, Android.Graphics.PorterDuff.Mode mode) => FilterColor = color;
+
+        public void ClearColorFilter() => FilterColor = null;
 
         public void SetBounds(int left, int top, int right, int bottom)
         {

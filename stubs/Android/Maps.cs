@@ -4,7 +4,7 @@
  * FormsMaps.Init). The map draws nothing: it keeps its markers and its camera, which the
  * renderer moves to the Forms map's VisibleRegion (the camera then goes idle, later, as on a phone).
  * Clustering groups the items that fall in one cell of a 4 x 4 grid over the visible region.
- * Device input for the screen: GoogleMap.Click, GoogleMap.ClickMarker.
+ * Device input for the screen: GoogleMap.Click, GoogleMap.ClickMarker, GoogleMap.Pan.
  */
 using System;
 using System.Collections;
@@ -246,6 +246,14 @@ namespace Android.Gms.Maps
             _markerClickListener?.OnMarkerClick(marker);
         }
 
+        /// <summary>The person drags the map until its centre is at a point (device input); the span stays.</summary>
+        public void Pan(LatLng target)
+        {
+            var bounds = Projection.VisibleRegion.LatLngBounds;
+            double halfLat = (bounds.Northeast.Latitude - bounds.Southwest.Latitude) / 2, halfLon = (bounds.Northeast.Longitude - bounds.Southwest.Longitude) / 2;
+            MoveCamera(target, new LatLngBounds(new LatLng(target.Latitude - halfLat, target.Longitude - halfLon), new LatLng(target.Latitude + halfLat, target.Longitude + halfLon)));
+        }
+
         internal void MoveCamera(LatLng target, LatLngBounds bounds)
         {
             CameraPosition = new CameraPosition(target);
@@ -262,6 +270,9 @@ namespace Android.Gms.Maps
             : base(context)
         {
         }
+
+        /// <summary>The map it shows (the stand-in's own member).</summary>
+        public GoogleMap Map => _map;
 
         public void GetMapAsync(IOnMapReadyCallback callback)
             => SynchronizationContext.Current.Post(_ => callback.OnMapReady(_map), null);

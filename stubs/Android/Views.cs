@@ -2,10 +2,15 @@
  * Stands in for Android's views (Android.Views, Android.Widget, Android.Webkit, Android.Text,
  * Android.Views.InputMethods): a tree of plain view objects with ids, padding, measure, layout,
  * draw and touch as Android calls them; they draw nothing. A text view holds its text and its
- * four compound drawables, and tells OnTextChanged; a web view keeps the last URL it loaded.
+ * four compound drawables, and tells OnTextChanged; a web view keeps the last URL it loaded and
+ * reads that page (file:///android_asset/ is the Assets folder beside the app) for its title.
+ * LayoutInflater builds a layout of Resources/layout beside the app.
  */
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Text.RegularExpressions;
+using System.Xml.Linq;
 using Android.Content;
 using Android.Graphics;
 using Android.Graphics.Drawables;
@@ -88,6 +93,8 @@ namespace Android.Views
 
         public int MeasuredHeight { get; private set; }
 
+        public Drawable Background { get; set; }
+
         protected int SuggestedMinimumHeight { get; private set; }
 
         public void SetMinimumHeight(int minHeight) => SuggestedMinimumHeight = minHeight;
@@ -167,7 +174,11 @@ namespace Android.Views
         {
         }
 
+        public int ChildCount => _children.Count;
+
         public void AddView(View child) => _children.Add(child);
+
+        public View GetChildAt(int index) => _children[index];
 
         public override View FindViewById(int id)
         {
@@ -179,6 +190,52 @@ namespace Android.Views
                     return found;
             }
             return null;
+        }
+    }
+
+    public class LayoutInflater : Java.Lang.Object
+    {
+        private static readonly XNamespace AndroidNs = "http://schemas.android.com/apk/res/android";
+        private readonly Context _context;
+
+        private LayoutInflater(Context context)
+        {
+            _context = context;
+        }
+
+        public static LayoutInflater From(Context context) => new LayoutInflater(context);
+
+        /// <summary>Builds the layout's views: ImageView and TextView by their tags, any other tag a ViewGroup of its children; android:id gives the view its id.</summary>
+        public View Inflate(int resource, ViewGroup root)
+        {
+            var name = _context.Resources.GetResourceEntryName(resource);
+            var view = Create(XDocument.Load(Path.Combine(AppContext.BaseDirectory, "Resources", "layout", name + ".xml")).Root);
+            root?.AddView(view);
+            return root ?? view;
+        }
+
+        private View Create(XElement element)
+        {
+            View view;
+            switch (element.Name.LocalName)
+            {
+                case "ImageView":
+                    view = new Android.Widget.ImageView(_context);
+                    break;
+                case "TextView":
+                    view = new Android.Widget.TextView(_context);
+                    break;
+                default:
+                    var group = new ViewGroup(_context);
+                    foreach (var child in element.Elements())
+                        group.AddView(Create(child));
+                    view = group;
+                    break;
+            }
+            var id = (string)element.Attribute(AndroidNs + "id");
+            if (id != null)
+                view.Id = _context.Resources.GetIdentifier(id.Substring(id.IndexOf('/') + 1), "id", null);
+            return view;
         }
     }
 }
@@ -228,6 +285,7 @@ namespace Android.Widget
         public EditText(Context context)
             : base(context)
         {
+            Background = new Drawable(0);
         }
 
         public Android.Text.InputTypes InputType { get; set; } = Android.Text.InputTypes.ClassText;
@@ -249,6 +307,18 @@ namespace Android.Widget
 
         public void SetImageBitmap(Bitmap bitmap) => Image = bitmap;
     }
+
+    public class Switch : View
+    {
+        public Switch(Context context)
+            : base(context)
+        {
+        }
+
+        public bool Checked { get; set; }
+
+        public Drawable TrackDrawable { get; } = new Drawable(0);
+    }
 }
 
 namespace Android.Webkit
@@ -269,7 +339,22 @@ namespace Android.Webkit
 
         public string Url { get; private set; }
 
-        public void LoadUrl(string url) => Url = url;
+        /// <summary>The loaded page's title; Android's error page for a file that is not there.</summary>
+        public string Title { get; private set; }
+
+        public void LoadUrl(string url)
+        {
+            Url = url;
+            var uri = new Uri(url);
+            if (!uri.IsFile)
+            {
+                Title = url;
+                return;
+            }
+            const string assets = "/android_asset/";
+            var path = uri.AbsolutePath.StartsWith(assets) ? Path.Combine(AppContext.BaseDirectory, "Assets", Uri.UnescapeDataString(uri.AbsolutePath.Substring(assets.Length))) : uri.LocalPath;
+            Title = File.Exists(path) ? Regex.Match(File.ReadAllText(path), "<title>(.*?)</title>").Groups[1].Value : "Webpage not available";
+        }
     }
 }
 

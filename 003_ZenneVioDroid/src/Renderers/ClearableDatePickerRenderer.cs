@@ -5,6 +5,9 @@ using ZenneVio.Droid.Controls;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using DatePicker = Xamarin.Forms.DatePicker;
+using ZenneVio.Droid.Renderers;
+
+[assembly: ExportRenderer(typeof(ClearableDatePicker), typeof(ClearableDatePickerRenderer))]
 
 namespace ZenneVio.Droid.Renderers
 {

@@ -17,6 +17,9 @@ using Com.Google.Maps.Android.Clustering;
 using Com.Google.Maps.Android.Clustering.View;
 using Xamarin.Forms.Maps.Android;
 using Xamarin.Forms.Platform.Android;
+using ZenneVio.Droid.Renderers;
+
+[assembly: Xamarin.Forms.ExportRenderer(typeof(ClusterMap), typeof(ClusterMapRenderer))]
 
 namespace ZenneVio.Droid.Renderers
 {

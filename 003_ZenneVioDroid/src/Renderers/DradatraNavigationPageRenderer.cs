@@ -9,6 +9,9 @@ using Android.Content;
 using System.Threading.Tasks;
 using Android.Graphics;
 using Android.Widget;
+using ZenneVio.Droid.Renderers;
+
+[assembly: ExportRenderer(typeof(DradatraNavigationPage), typeof(DradatraNavigationPageRenderer))]
 
 namespace ZenneVio.Droid.Renderers
 {

@@ -15,8 +15,11 @@ using Xamarin.Forms;
 using Xamarin.Forms.Maps.Android;
 using Xamarin.Forms.Platform.Android;
 using View = Android.Views.View;
+using ZenneVio.Droid.Renderers;
 
 #endregion
+
+[assembly: ExportRenderer(typeof(LocationMap), typeof(LocationMapRenderer))]
 
 namespace ZenneVio.Droid.Renderers
 {

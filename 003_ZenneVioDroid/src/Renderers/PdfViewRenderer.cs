@@ -4,6 +4,9 @@ using Android.Content;
 using Xamarin.Forms.Platform.Android;
 using Xamarin.Forms;
 using ZenneVio.Core.Controls;
+using ZenneVio.Droid.Renderers;
+
+[assembly: ExportRenderer(typeof(PdfView), typeof(PdfViewRenderer))]
 
 namespace ZenneVio.Droid.Renderers
 {

@@ -4,7 +4,9 @@
  * tab) as numbered text lines, and turns typed commands into the touches and device events they
  * stand for. Each element shown gets the renderer the app exports for it (Platform.CreateRenderer),
  * so the renderers' code runs; pages coming on and off screen get Appearing and Disappearing;
- * alerts and action sheets arrive through MessagingCenter, as on Android.
+ * alerts and action sheets arrive through MessagingCenter, as on Android. What the renderers' native
+ * views show is shown too: the toolbar's icon, a field's clear icon and line colour, a map's
+ * markers, the web view's page; touches on those go to the native views.
  */
 using System;
 using System.Collections.Concurrent;
@@ -15,18 +17,25 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using Android.App;
+using Android.Gms.Maps;
+using Android.Gms.Maps.Model;
+using Android.Views;
 using Plugin.Geolocator;
 using Plugin.Media;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Platform.Android;
+using Xamarin.Forms.Maps.Android;
+using AView = Android.Views.View;
+using EditText = Android.Widget.EditText;
+using View = Xamarin.Forms.View;
 
 namespace AndroidHost
 {
     internal class Screen
     {
         public const string Help = "commands: tap N | type N TEXT | pick N INDEX | date N YYYY-MM-DD | time N HH:MM | check N | tab N"
-                                 + " | back | refresh | gps LAT LON | photo [PATH] | show | quit";
+                                 + " | clear N | map N LAT LON | pan N LAT LON | marker N K | back | refresh | gps LAT LON | photo [PATH] | show | quit";
 
         private readonly List<(string Text, Element Element, Action Tap)> _lines = new List<(string, Element, Action)>();
         private readonly ConcurrentQueue<object> _dialogs = new ConcurrentQueue<object>();
@@ -123,6 +132,25 @@ namespace AndroidHost
                 case "tab":
                     var tab = (_tabs ?? throw new ArgumentException("No tabs on the screen.")).Children[int.Parse(words[1], CultureInfo.InvariantCulture) - 1];
                     return () => _tabs.CurrentPage = tab;
+                case "clear":
+                    var field = Native(Line(words).Element) as EditText;
+                    var icon = field?.GetCompoundDrawables()[2] ?? throw new ArgumentException($"Line {words[1]} shows no clear icon.");
+                    float x = field.Width - field.PaddingRight - icon.IntrinsicWidth / 2f, y = field.Height / 2f;
+                    return () =>
+                    {
+                        field.OnTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, x, y, 0));
+                        field.OnTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Up, x, y, 0));
+                    };
+                case "map":
+                case "pan":
+                    var googleMap = MapAt(words);
+                    var point = words[2].Split(' ').Select(p => double.Parse(p, CultureInfo.InvariantCulture)).ToArray();
+                    var at = new LatLng(point[0], point[1]);
+                    return words[0] == "map" ? () => googleMap.Click(at) : (Action)(() => googleMap.Pan(at));
+                case "marker":
+                    var markerMap = MapAt(words);
+                    var marker = markerMap.Markers[int.Parse(words[2], CultureInfo.InvariantCulture) - 1];
+                    return () => markerMap.ClickMarker(marker);
                 case "back":
                     return Back;
                 case "refresh":
@@ -141,6 +169,39 @@ namespace AndroidHost
                 default:
                     throw new ArgumentException(Help);
             }
+        }
+
+        /// <summary>The native view the element's renderer made, if it made one.</summary>
+        private static AView Native(Element element)
+            => element is VisualElement visual && Platform.GetRenderer(visual)?.View is ViewGroup group && group.ChildCount > 0 ? group.GetChildAt(0) : null;
+
+        private GoogleMap MapAt(string[] words)
+            => (Platform.GetRenderer(At<Xamarin.Forms.Maps.Map>(words)) as MapRenderer)?.Control.Map ?? throw new ArgumentException($"Line {words[1]} shows no map.");
+
+        /// <summary>Names what an image view or marker shows: a resource by its name, a drawn bitmap by its size or the texts on it.</summary>
+        private static string Picture(object image)
+        {
+            var resourceId = (image as Android.Graphics.Drawables.Drawable)?.ResourceId ?? (image as Android.Graphics.Bitmap)?.ResourceId ?? 0;
+            if (resourceId != 0)
+                return Android.Content.Res.Resources.System.GetResourceEntryName(resourceId);
+            var bitmap = (Android.Graphics.Bitmap)image;
+            return bitmap.Texts.Count > 0 ? $"badge {string.Join(" ", bitmap.Texts)}" : $"bitmap {bitmap.Width}x{bitmap.Height}";
+        }
+
+        /// <summary>What a native field shows beside its text: its clear icon, its line's or track's colour.</summary>
+        private static string Decor(AView native)
+        {
+            var edit = native as EditText;
+            var line = edit?.Background?.FilterColor ?? (native as Android.Widget.Switch)?.TrackDrawable.FilterColor;
+            return (edit?.GetCompoundDrawables()[2] != null ? "  [clear]" : string.Empty) + (line is Android.Graphics.Color color ? $"  (colour #{color.ToArgb:X8})" : string.Empty);
+        }
+
+        private static string ToolbarIcon(AView view)
+        {
+            if (view is Android.Widget.ImageView image)
+                return image.Image == null ? null : Picture(image.Image);
+            var group = view as ViewGroup;
+            return Enumerable.Range(0, group?.ChildCount ?? 0).Select(i => ToolbarIcon(group.GetChildAt(i))).FirstOrDefault(icon => icon != null);
         }
 
         private (string Text, Element Element, Action Tap) Line(string[] words) => _lines[int.Parse(words[1], CultureInfo.InvariantCulture) - 1];
@@ -227,6 +288,8 @@ namespace AndroidHost
             switch (page)
             {
                 case NavigationPage navigation:
+                    if (ToolbarIcon((Platform.GetRenderer(navigation) as Xamarin.Forms.Platform.Android.AppCompat.NavigationPageRenderer)?.Toolbar) is string icon)
+                        Add($"toolbar icon: {icon}");
                     ShowPage(navigation.CurrentPage, pages);
                     return;
                 case TabbedPage tabs:
@@ -261,6 +324,7 @@ namespace AndroidHost
             if (taps?.Count > 0)
                 tap = () => taps.ForEach(recognizer => recognizer.SendTapped((View)element));
             var enabled = (element as VisualElement)?.IsEnabled != false;
+            var native = Native(element);
 
             switch (element)
             {
@@ -271,7 +335,7 @@ namespace AndroidHost
                     return;
                 case InputView input:
                     var text = input is Entry entry && entry.IsPassword ? new string('*', input.Text?.Length ?? 0) : input.Text;
-                    Add($"{input.Placeholder}: [{text}]{(enabled ? string.Empty : " (disabled)")}", input, tap);
+                    Add($"{input.Placeholder}: [{text}]{(enabled ? string.Empty : " (disabled)")}{Decor(native)}", input, tap);
                     return;
                 case Button button:
                     Add($"<{button.Text}>{(enabled ? string.Empty : " (disabled)")}", button, enabled ? button.SendClicked : (Action)null);
@@ -281,10 +345,10 @@ namespace AndroidHost
                     return;
                 case Picker picker:
                     var items = string.Join(", ", picker.Items.Select((item, i) => $"{i}={item}"));
-                    Add($"{picker.Title}: {(picker.SelectedIndex >= 0 ? picker.Items[picker.SelectedIndex] : "-")}  ({items})", picker, tap);
+                    Add($"{picker.Title}: {(picker.SelectedIndex >= 0 ? picker.Items[picker.SelectedIndex] : "-")}  ({items}){Decor(native)}", picker, tap);
                     return;
                 case DatePicker datePicker:
-                    Add($"date: {datePicker.Date:yyyy-MM-dd}", datePicker, tap);
+                    Add($"date: {((native as EditText)?.Text == string.Empty ? "-" : datePicker.Date.ToString("yyyy-MM-dd"))}{Decor(native)}", datePicker, tap);
                     return;
                 case TimePicker timePicker:
                     Add($"time: {timePicker.Time:hh\\:mm}", timePicker, tap);
@@ -293,7 +357,7 @@ namespace AndroidHost
                     Add(box.IsChecked ? "[x]" : "[ ]", box, enabled ? () => box.IsChecked = !box.IsChecked : tap);
                     return;
                 case Switch toggle:
-                    Add(toggle.IsToggled ? "(on)" : "(off)", toggle, enabled ? () => toggle.IsToggled = !toggle.IsToggled : tap);
+                    Add((toggle.IsToggled ? "(on)" : "(off)") + Decor(native), toggle, enabled ? () => toggle.IsToggled = !toggle.IsToggled : tap);
                     return;
                 case ActivityIndicator indicator:
                     if (indicator.IsRunning)
@@ -314,10 +378,13 @@ namespace AndroidHost
                     ShowItems(itemsView);
                     return;
                 case WebView web:
-                    Add($"[web] {(web.Source as UrlWebViewSource)?.Url}", web, tap);
+                    var page = native as Android.Webkit.WebView;
+                    Add(page == null ? $"[web] {(web.Source as UrlWebViewSource)?.Url}" : $"[web] {page.Url} ({page.Title})", web, tap);
                     return;
                 case Xamarin.Forms.Maps.Map map:
-                    Add("[map]", map, tap);
+                    var shown = (native as MapView)?.Map;
+                    Add("[map]" + (shown == null ? string.Empty : $" centre {shown.CameraPosition.Target.Latitude:F5},{shown.CameraPosition.Target.Longitude:F5}"
+                        + string.Concat(shown.Markers.Select((m, i) => $"\n  marker {i + 1}: {Picture(m.Icon.Bitmap)} at {m.Position.Latitude:F5},{m.Position.Longitude:F5}"))), map, tap);
                     return;
                 case RefreshView refreshView:
                     _busy |= refreshView.IsRefreshing;

@@ -10,8 +10,9 @@ namespace ZenneVio.Core.Views
         {
             InitializeComponent();
 
-            // The toolbar shows the organisation's branding (its field lacks the "Property" suffix XAML needs).
+            // The toolbar shows the organisation's branding, else the app's logo (their fields lack the "Property" suffix XAML needs).
             SetBinding(DradatraNavigationPage.ToolbarIcon, new Binding("ToolbarBranding"));
+            DradatraNavigationPage.SetUseDefaultToolbarIcon(this, true);
 
             // Only organisations that survey tracked items get their tab.
             if (!Settings.TrackedItemsEnabled)
