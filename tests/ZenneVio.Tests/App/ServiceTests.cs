@@ -30,28 +30,16 @@ namespace ZenneVio.Tests.App
     public class ServiceTests
     {
         private static readonly Guid Ann = Guid.Parse("10000000-0000-0000-0000-000000000001");
-        private static readonly Guid StreetSurvey = Guid.Parse("30000000-0000-0000-0000-000000000001");
+        public static readonly Guid StreetSurvey = Guid.Parse("30000000-0000-0000-0000-000000000001");
         private static readonly Guid LitterBin = Guid.Parse("30000000-0000-0000-0000-000000000002");
 
         private static T Get<T>() => ViewModelLocator.Resolve<T>();
 
-        private static async Task<ITransectService> SignInAsync()
-        {
-            TestDevice.Start();
-            TestServer.Use();
-            Assert.True(await Get<IIdentityService>().LoginAsync("ann@example.org", "kendal-ann"));
-            var service = Get<ITransectService>();
-            await service.RefreshQuestionnairesAsync();
-            return service;
-        }
+        private static Task<ITransectService> SignInAsync() => TestDevice.SignInAsync();
 
-        private static async Task<Questionnaire> DownloadAsync(ITransectService service, Guid id)
-        {
-            Assert.True(await service.DownloadQuestionnaireAsync(service.Questionnaires.Single(q => q.Id == id).SqliteId));
-            return service.Questionnaires.Single(q => q.Id == id);
-        }
+        private static Task<Questionnaire> DownloadAsync(ITransectService service, Guid id) => TestDevice.DownloadAsync(service, id);
 
-        private static void Answer(Iteration iteration, params object[] values)
+        public static void Answer(Iteration iteration, params object[] values)
         {
             for (var i = 0; i < values.Length; i++)
             {

@@ -12,6 +12,7 @@ namespace ZenneVio.Tests.App
         [Fact]
         public void TheAppStartsOnTheLoginPageSignsInAndReopensOnTheMainTabs()
         {
+            TestServer.Use();
             var home = Path.Combine(Path.GetTempPath(), "zennevio-tests", Guid.NewGuid().ToString("N"));
 
             using (var phone = new TestPhone(home))

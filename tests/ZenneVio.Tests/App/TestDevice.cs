@@ -1,11 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Xunit;
 using ZenneVio.Core.Helpers;
 using ZenneVio.Core.Models.Dtos;
+using ZenneVio.Core.Services.Transect;
 using ZenneVio.Helpers;
+using ZenneVio.Models.Questionnaires;
+using ZenneVio.Services.IdentifyService;
 using ZenneVio.ViewModels.Base;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -32,6 +37,25 @@ namespace ZenneVio.Tests.App
                 Tuple.Create(typeof(FileHelper), typeof(IFileHelper)),
                 Tuple.Create(typeof(SnackbarHelper), typeof(ISnackbarHelper))
             });
+        }
+
+        /// <summary>
+        /// Signs ann in on a fresh device against the server stand-in, with her questionnaires loaded.
+        /// </summary>
+        public static async Task<ITransectService> SignInAsync()
+        {
+            Start();
+            TestServer.Use();
+            Assert.True(await ViewModelLocator.Resolve<IIdentityService>().LoginAsync("ann@example.org", "kendal-ann"));
+            var service = ViewModelLocator.Resolve<ITransectService>();
+            await service.RefreshQuestionnairesAsync();
+            return service;
+        }
+
+        public static async Task<Questionnaire> DownloadAsync(ITransectService service, Guid id)
+        {
+            Assert.True(await service.DownloadQuestionnaireAsync(service.Questionnaires.Single(q => q.Id == id).SqliteId));
+            return service.Questionnaires.Single(q => q.Id == id);
         }
 
         public static DtoQuestionnaireFull Questionnaire()

@@ -51,8 +51,11 @@ namespace ZenneVio.Tests.App
             }
         }
 
-        /// <summary>Sends "command N rest", N being the number of the settled screen's first line that holds the text.</summary>
-        public void Send(string command, string lineText, string rest = "")
+        /// <summary>
+        /// Sends "command N rest", N being the number of the settled screen's first line that holds
+        /// the text, or the command alone when no line is named.
+        /// </summary>
+        public void Send(string command, string lineText = null, string rest = "")
         {
             string output;
             do
@@ -60,11 +63,17 @@ namespace ZenneVio.Tests.App
                 output = Output();
                 Thread.Sleep(700);
             }
-            while (output != Output() || output.Substring(output.LastIndexOf("-----")).Contains("(working...)"));
+            while (output != Output() || !output.Contains("-----") || output.Substring(output.LastIndexOf("-----")).Contains("(working...)"));
+
+            _mark = output.Length;
+            if (lineText == null)
+            {
+                _process.StandardInput.WriteLine(command);
+                return;
+            }
 
             var line = output.Substring(output.LastIndexOf("-----")).Split(Environment.NewLine).Skip(1)
                 .FirstOrDefault(l => l.Contains(lineText)) ?? throw new Xunit.Sdk.XunitException($"No \"{lineText}\" on the screen:{Environment.NewLine}{output}");
-            _mark = output.Length;
             _process.StandardInput.WriteLine($"{command} {line.Trim().Split(' ')[0]} {rest}");
         }
 

@@ -6,19 +6,21 @@ using ZenneVio.Helpers;
 namespace ZenneVio.Tests.App
 {
     /// <summary>
-    /// The app's server stand-in (stubs/Server), started once for the test run on a free port of
-    /// this machine; each test points the app's server-address setting at it.
+    /// The app's server stand-in (stubs/Server) on a free port of this machine, started afresh from
+    /// its seed for each test that uses it; the test points the app's server-address setting at it.
     /// </summary>
     public static class TestServer
     {
-        private static readonly Lazy<string> Url = new Lazy<string>(Start);
+        private static Process _process;
 
-        public static string Address => Url.Value;
+        public static string Address { get; private set; }
 
         public static void Use()
         {
-            Settings.ServerEndpoint = Url.Value;
-            GlobalSetting.Instance.BaseEndpoint = Url.Value;
+            _process?.Kill(true);
+            Address = Start();
+            Settings.ServerEndpoint = Address;
+            GlobalSetting.Instance.BaseEndpoint = Address;
         }
 
         private static string Start()
@@ -31,7 +33,7 @@ namespace ZenneVio.Tests.App
             }
 
             var server = Path.Combine(root.FullName, "stubs", "Server", "bin", bin.Parent.Name, bin.Name, "Server.dll");
-            var process = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" --urls http://127.0.0.1:0") { RedirectStandardOutput = true });
+            var process = _process = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" --urls http://127.0.0.1:0") { RedirectStandardOutput = true });
             AppDomain.CurrentDomain.ProcessExit += (s, e) => process.Kill(true);
 
             const string listening = "Now listening on: ";
