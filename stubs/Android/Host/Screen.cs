@@ -43,6 +43,7 @@ namespace AndroidHost
         private Activity _activity;
         private List<Page> _shownPages = new List<Page>();
         private TabbedPage _tabs;
+        private string _toolbarIcon;
         private Action _refresh;
         private string _printed;
         private volatile bool _busy;
@@ -234,6 +235,7 @@ namespace AndroidHost
         {
             _lines.Clear();
             _tabs = null;
+            _toolbarIcon = null;
             _refresh = null;
             _busy = false;
             if (_dialogs.TryPeek(out var dialog))
@@ -288,8 +290,7 @@ namespace AndroidHost
             switch (page)
             {
                 case NavigationPage navigation:
-                    if (ToolbarIcon((Platform.GetRenderer(navigation) as Xamarin.Forms.Platform.Android.AppCompat.NavigationPageRenderer)?.Toolbar) is string icon)
-                        Add($"toolbar icon: {icon}");
+                    _toolbarIcon = ToolbarIcon((Platform.GetRenderer(navigation) as Xamarin.Forms.Platform.Android.AppCompat.NavigationPageRenderer)?.Toolbar);
                     ShowPage(navigation.CurrentPage, pages);
                     return;
                 case TabbedPage tabs:
@@ -300,7 +301,7 @@ namespace AndroidHost
             }
 
             var back = pages.OfType<NavigationPage>().Any(navigation => navigation.StackDepth > 1) ? "< " : string.Empty;
-            Add($"== {back}{page.Title} ==");
+            Add($"== {back}{page.Title} =={(_toolbarIcon == null ? string.Empty : $"  (toolbar icon: {_toolbarIcon})")}");
             foreach (var item in pages.SelectMany(p => p.ToolbarItems))
                 Add($"[{item.Text}]", item, item.IsEnabled ? () => ((IMenuItemController)item).Activate() : (Action)null);
             if (page.IsBusy)
