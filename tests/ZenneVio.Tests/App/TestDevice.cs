@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Threading.Channels;
+using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Xunit;
 using ZenneVio.Core.Helpers;
 using ZenneVio.Core.Models.Dtos;
 using ZenneVio.Helpers;
+using ZenneVio.Services.Navigation;
 using ZenneVio.ViewModels.Base;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -14,11 +17,19 @@ namespace ZenneVio.Tests.App
 {
     /// <summary>
     /// The phone the app's code runs on in the tests: a fresh app folder (its settings and files)
-    /// and the platform services that the Android head hands to the app.
+    /// and the platform services that the Android head hands to the app. Pages need the phone's
+    /// platform, so the app's navigation only records where it goes, for a test to follow.
     /// </summary>
     public static class TestDevice
     {
         public static List<string> Snackbars { get; } = new List<string>();
+
+        private static Channel<(string, object)> _navigations;
+
+        /// <summary>
+        /// The next page the app went to (its view model's name, "back" or "root") with its parameter.
+        /// </summary>
+        public static Task<(string To, object Parameter)> NavigatedAsync() => _navigations.Reader.ReadAsync().AsTask().WaitAsync(TimeSpan.FromSeconds(30));
 
         public static void Start()
         {
@@ -26,11 +37,13 @@ namespace ZenneVio.Tests.App
             Directory.CreateDirectory(Path.Combine(home, "Documents"));
             Environment.SetEnvironmentVariable("HOME", home);
             Snackbars.Clear();
+            _navigations = Channel.CreateUnbounded<(string, object)>();
 
             ViewModelLocator.RegisterDependencies(new List<Tuple<Type, Type>>
             {
                 Tuple.Create(typeof(FileHelper), typeof(IFileHelper)),
-                Tuple.Create(typeof(SnackbarHelper), typeof(ISnackbarHelper))
+                Tuple.Create(typeof(SnackbarHelper), typeof(ISnackbarHelper)),
+                Tuple.Create(typeof(Navigation), typeof(INavigationService))
             });
         }
 
@@ -44,6 +57,29 @@ namespace ZenneVio.Tests.App
             public string GetLocalFilePath(string filename = null) => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), filename ?? string.Empty);
 
             public string GetLocalDatabasePath(string filename = null) => GetLocalFilePath(filename);
+        }
+
+        private class Navigation : INavigationService
+        {
+            public ViewModelBase PreviousPageViewModel => null;
+
+            public void Initialize() { }
+
+            public Task InitializeRootViewModelAsync() => Task.CompletedTask;
+
+            public Task NavigateToAsync<TViewModel>(object parameter = null) where TViewModel : ViewModelBase => Go(typeof(TViewModel).Name, parameter);
+
+            public Task ShowModalAsync<TViewModel>(object parameter = null) where TViewModel : ViewModelBase => Go(typeof(TViewModel).Name, parameter);
+
+            public Task RemoveModalAsync() => Go("back");
+
+            public Task RemoveBackStackToViewModelAsync<TViewModel>() where TViewModel : ViewModelBase => Go(typeof(TViewModel).Name);
+
+            public Task RemoveLastFromBackStackAsync() => Go("back");
+
+            public Task RemoveBackStackToRootAsync() => Go("root");
+
+            private static Task Go(string to, object parameter = null) => _navigations.Writer.WriteAsync((to, parameter)).AsTask();
         }
 
         private class SnackbarHelper : ISnackbarHelper

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using ZenneVio.Core.Helpers;
@@ -21,6 +22,7 @@ namespace ZenneVio.Core.ViewModels
         #region Instance Variables
 
         private Location _location = Location.Default;
+        private List<Iteration> _iterations;
 
         #endregion
 
@@ -41,7 +43,8 @@ namespace ZenneVio.Core.ViewModels
 
         public override async Task InitializeAsync(object navigationData)
         {
-            Location = _transectService.InProgressTransect.Location;
+            _iterations = navigationData as List<Iteration>;
+            Location = _iterations?[0].Location ?? _transectService.InProgressTransect.Location;
 
             await base.InitializeAsync(navigationData);
         }
@@ -65,6 +68,7 @@ namespace ZenneVio.Core.ViewModels
         private async Task UpdateIterationLocationAsync()
         {
             await _transectService.InProgressTransect.UpdateLocationAsync(Location.Latitude, Location.Longitude);
+            _iterations?.ForEach(i => i.Location = _transectService.InProgressTransect.Location);
 
             await NavigationService.RemoveLastFromBackStackAsync();
         }

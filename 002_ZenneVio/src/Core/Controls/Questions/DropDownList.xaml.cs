@@ -2,7 +2,7 @@
  * Shows a single-choice question bound to a SingleSelectionAnswer. When the question has a local
  * help path, it shows a help button that sends that path in a "ShowPdf" message through the
  * resolved messaging center. Nothing in this class writes the answer; the answer only reaches the
- * control as its binding context.
+ * control as its binding context, and each change of the selection validates it.
  */
 using System;
 using System.CodeDom.Compiler;
@@ -27,6 +27,7 @@ namespace ZenneVio.Core.Controls.Questions
             _messagingCenter = ViewModelLocator.Resolve<IMessagingCenter>();
 
             InitializeComponent();
+            Picker.SelectedIndexChanged += (s, e) => answer.Validate();
 
             if (!string.IsNullOrEmpty(answer.Question.LocalInfoUri))
             {

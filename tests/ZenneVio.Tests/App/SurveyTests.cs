@@ -1,0 +1,254 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Threading.Tasks;
+using Plugin.Geolocator;
+using Xunit;
+using ZenneVio.Core.Models.Dtos;
+using ZenneVio.Core.Models.Questionnaires;
+using ZenneVio.Core.Services.TrackedItemService;
+using ZenneVio.Core.Services.Transect;
+using ZenneVio.Core.ViewModels;
+using ZenneVio.Helpers;
+using ZenneVio.Models.Questionnaires;
+using ZenneVio.Services.IdentifyService;
+using ZenneVio.Services.RequestProvider;
+using ZenneVio.ViewModels;
+using ZenneVio.ViewModels.Base;
+
+namespace ZenneVio.Tests.App
+{
+    /// <summary>
+    /// The survey screens' view models as ViewModelLocator resolves them, followed from page to page
+    /// as the app navigates, against the server stand-in.
+    /// </summary>
+    public class SurveyTests
+    {
+        private static readonly Guid StreetSurvey = Guid.Parse("30000000-0000-0000-0000-000000000001");
+        private static readonly Guid LitterBin = Guid.Parse("30000000-0000-0000-0000-000000000002");
+        private const string FixErrors = "Please fix any validation errors and try again.";
+
+        private static T Get<T>() => ViewModelLocator.Resolve<T>();
+
+        /// <summary>
+        /// Opens the page the app went to: its view model, started with the navigation's parameter.
+        /// </summary>
+        private static async Task<T> OpenAsync<T>() where T : ViewModelBase
+        {
+            var (to, parameter) = await TestDevice.NavigatedAsync();
+            Assert.Equal(typeof(T).Name, to);
+            var viewModel = Get<T>();
+            await viewModel.InitializeAsync(parameter);
+            return viewModel;
+        }
+
+        private static async Task BackAsync(string to = "back") => Assert.Equal(to, (await TestDevice.NavigatedAsync()).To);
+
+        private static async Task UntilAsync(Func<bool> done)
+        {
+            for (var i = 0; !done(); i++)
+            {
+                Assert.True(i < 600);
+                await Task.Delay(50);
+            }
+        }
+
+        private static async Task<Questionnaire> SignInAndDownloadAsync(Guid id)
+        {
+            TestDevice.Start();
+            TestServer.Use();
+            CrossGeolocator.GivePosition(54.3285, -2.7465);
+            Assert.True(await Get<IIdentityService>().LoginAsync("ann@example.org", "kendal-ann"));
+            var service = Get<ITransectService>();
+            await service.RefreshQuestionnairesAsync();
+            Assert.True(await service.DownloadQuestionnaireAsync(service.Questionnaires.Single(q => q.Id == id).SqliteId));
+            return service.Questionnaires.Single(q => q.Id == id);
+        }
+
+        private static async Task<AnswerTransectViewModel> StartAsync(Questionnaire questionnaire, string surveying)
+        {
+            Get<QuestionnairesViewModel>().StartTransectCommand.Execute(questionnaire);
+            var start = await OpenAsync<StartTransectViewModel>();
+            Answer(start.FirstIteration, surveying);
+            start.AnswerTransectCommand.Execute(null);
+            return await OpenAsync<AnswerTransectViewModel>();
+        }
+
+        private static async Task<QuestionsViewModel> EditAsync(AnswerTransectViewModel sections, int section)
+        {
+            sections.EditIterationCommand.Execute(sections.InProgressTransect.StandardSectionIterations[section].FirstIteration);
+            return await OpenAsync<QuestionsViewModel>();
+        }
+
+        /// <summary>
+        /// What the questions' controls do with the person's input: set each answer and validate it.
+        /// </summary>
+        private static void Answer(Iteration iteration, params object[] values)
+        {
+            for (var i = 0; i < values.Length; i++)
+            {
+                switch (iteration.Answers[i])
+                {
+                    case TextAnswer text: text.Value = (string)values[i]; break;
+                    case NumberAnswer number: number.Value = Convert.ToDouble(values[i]); break;
+                    case DateAnswer date: date.Value = (DateTime?)values[i]; break;
+                    case TimeAnswer time: time.Value = (TimeSpan?)values[i]; break;
+                    case ImagesAnswer images: images.Value = new ObservableCollection<byte[]> { (byte[])values[i] }; break;
+                    case SingleSelectionAnswer single: single.Value = single.Question.AnswerType.AnswerTypeValues.SingleOrDefault(v => v.Value == (string)values[i]); break;
+                    case MultipleSelectionAnswer multiple:
+                        multiple.Value = new ObservableCollection<AnswerTypeValue>(multiple.Question.AnswerType.AnswerTypeValues.Where(v => ((string[])values[i]).Contains(v.Value)));
+                        break;
+                }
+
+                iteration.Answers[i].Validate();
+            }
+        }
+
+        private static async Task<int> SurveysOnServerAsync() =>
+            (await Get<IRequestProvider>().GetAsync<List<DtoQuestionnaireHeadline>>(GlobalSetting.Instance.QuestionnaireHeadlinesEnpoint, Settings.AuthAccessToken))
+            .Single(h => h.Id == StreetSurvey).Iterations;
+
+        [Fact]
+        public async Task AStartedSurveyAnswersItsStartSectionWhereTheDeviceIs()
+        {
+            var questionnaire = await SignInAndDownloadAsync(StreetSurvey);
+            Get<QuestionnairesViewModel>().StartTransectCommand.Execute(questionnaire);
+            var start = await OpenAsync<StartTransectViewModel>();
+            var iteration = start.Iterations.Single();
+            Assert.Equal(("Start", 54.3285, "Kendal Fell"), (iteration.Section.Name, iteration.Location.Latitude, iteration.Location.Ward));
+
+            start.AnswerTransectCommand.Execute(null);
+            Assert.Equal(FixErrors, TestDevice.Snackbars.Single());
+            Assert.Equal(new[] { "Answer is required." }, ((SingleSelectionAnswer)iteration.Answers[0]).Errors);
+
+            foreach (var (surveying, graffiti) in new[] { ("Litter and graffiti", true), ("Litter only", false) })
+            {
+                Answer(iteration, surveying, "Wet");
+                start.AnswerTransectCommand.Execute(null);
+                var sections = await OpenAsync<AnswerTransectViewModel>();
+                Assert.Equal(graffiti, sections.InProgressTransect.StandardSectionIterations.Single(s => s.Section.Name == "Graffiti").IsVisible);
+            }
+
+            Assert.NotEqual(0, iteration.SqliteId);
+            Assert.Single(Get<ITransectService>().Transects);
+        }
+
+        [Fact]
+        public async Task SectionsAreAnsweredRecordByRecordAndFinishedOnlyWhenValid()
+        {
+            var sections = await StartAsync(await SignInAndDownloadAsync(StreetSurvey), "Litter and graffiti");
+            var street = await EditAsync(sections, 0);
+            Assert.NotSame(sections.InProgressTransect.StandardSectionIterations[0].FirstIteration, street.Iteration);
+            Answer(street.Iteration, "Stricklandgate", "1 Stricklandgate, Kendal", new DateTime(2026, 12, 18), new TimeSpan(10, 15, 0), new byte[] { 9, 8, 7 });
+            street.SaveCommand.Execute(null);
+            await BackAsync();
+            Assert.Same(street.Iteration, sections.InProgressTransect.StandardSectionIterations[0].FirstIteration);
+
+            var litter = sections.InProgressTransect.StandardSectionIterations[1];
+            sections.AddIterationCommand.Execute(litter);
+            var record = await OpenAsync<QuestionsViewModel>();
+            Answer(record.Iteration, 12);
+            record.SaveCommand.Execute(null);
+            await BackAsync();
+
+            sections.FinishTransectCommand.Execute(null);
+            Assert.Equal(FixErrors, TestDevice.Snackbars.Last());
+            Assert.False(litter.IsValid);
+            Assert.True(sections.InProgressTransect.StandardSectionIterations[2].FirstIterationIsValidIsIVisible);
+
+            record = await EditAsync(sections, 1);
+            Answer(record.Iteration, 12, "B", new[] { "Paper", "Cans" });
+            record.SaveCommand.Execute(null);
+            await BackAsync();
+            var graffiti = await EditAsync(sections, 2);
+            Answer(graffiti.Iteration, "Tags on the wall", "No");
+            graffiti.SaveCommand.Execute(null);
+            await BackAsync();
+
+            sections.FinishTransectCommand.Execute(null);
+            await OpenAsync<FinishTransectViewModel>();
+            Assert.Equal(new[] { "Stricklandgate", "12" }, Get<ITransectService>().Transects.Single().Information.Select(i => i.Answer));
+        }
+
+        [Fact]
+        public async Task AnIterationsLocationIsMovedOnTheMap()
+        {
+            var sections = await StartAsync(await SignInAndDownloadAsync(StreetSurvey), "Litter only");
+            var street = await EditAsync(sections, 0);
+            street.StartLocationEditCommand.Execute(null);
+            var map = await OpenAsync<UpdateIterationLocationViewModel>();
+            Assert.Equal("Kendal Fell", map.Location.Ward);
+
+            map.Location = new Location(54.34, -2.74);
+            map.UpdateIterationLocationCommand.Execute(null);
+            await BackAsync();
+            Assert.Equal((54.34, "Kendal Strickland"), (street.Iteration.Location.Latitude, street.Iteration.Location.Ward));
+
+            street.SaveCommand.Execute(null);
+            await BackAsync();
+            var service = Get<ITransectService>();
+            Assert.True(await service.RestoreInProgressTransectAsync(service.Transects.Single()));
+            Assert.Equal("Kendal Strickland", service.InProgressTransect.StandardSectionIterations[0].FirstIteration.Location.Ward);
+        }
+
+        [Fact]
+        public async Task AFinishedSurveyIsSentNowOrLaterFromTheSurveysTab()
+        {
+            var questionnaire = await SignInAndDownloadAsync(StreetSurvey);
+            var sent = await SurveysOnServerAsync();
+
+            foreach (var later in new[] { false, true })
+            {
+                var sections = await StartAsync(questionnaire, "Litter only");
+                var street = await EditAsync(sections, 0);
+                Answer(street.Iteration, "Stricklandgate", "1 Stricklandgate, Kendal", new DateTime(2026, 12, 18));
+                street.SaveCommand.Execute(null);
+                await BackAsync();
+                sections.FinishTransectCommand.Execute(null);
+                var finish = await OpenAsync<FinishTransectViewModel>();
+                Answer(finish.Iterations.Single(), "Clean street");
+                (later ? finish.SendLaterCommand : finish.SendNowCommand).Execute(null);
+                await BackAsync("root");
+            }
+
+            Assert.Equal(sent + 1, await SurveysOnServerAsync());
+            var surveys = Get<TransectsViewModel>();
+            Assert.True(surveys.TransectService.Transects.Single().Complete);
+            surveys.SendAllCompleteTransectsCommand.Execute(null);
+            await UntilAsync(() => !surveys.IsBusy);
+            Assert.Equal("Complete surveys successfully sent.", TestDevice.Snackbars.Last());
+            Assert.Empty(surveys.TransectService.Transects);
+            Assert.Equal(sent + 2, await SurveysOnServerAsync());
+        }
+
+        [Fact]
+        public async Task AnOpenedTrackedItemIsChangedAndSentAsAnUpdate()
+        {
+            await SignInAndDownloadAsync(LitterBin);
+            var trackedItems = Get<TrackedItemsViewModel>();
+            await trackedItems.InitializeAsync(null);
+            await UntilAsync(() => !trackedItems.IsBusy && trackedItems.TrackedItems.Any());
+            var item = trackedItems.TrackedItems.First();
+            await trackedItems.TrackedItemSelectedAsync(item);
+            var start = await OpenAsync<StartTrackedItemViewModel>();
+            start.AnswerTransectCommand.Execute(null);
+            var sections = await OpenAsync<AnswerTransectViewModel>();
+
+            var bin = await EditAsync(sections, 0);
+            Assert.Equal(item.Latitude, bin.Iteration.Location.Latitude);
+            Answer(bin.Iteration, item.Address, "Missing");
+            bin.SaveCommand.Execute(null);
+            await BackAsync();
+            sections.FinishTransectCommand.Execute(null);
+            (await OpenAsync<FinishTransectViewModel>()).SendNowCommand.Execute(null);
+            await BackAsync("root");
+
+            var service = Get<ITrackedItemService>();
+            var updated = (await service.GetTrackedItemsAsync(LitterBin, item.Latitude, item.Longitude)).Single(i => i.Id == item.Id);
+            Assert.Equal(sections.InProgressTransect.TransectId, updated.IterationId);
+            var condition = bin.Iteration.Answers[1].Question.Id;
+            Assert.Equal("Missing", (await service.GetTrackedItemAnswersAsync(item.Id, updated.IterationId)).Single(a => a.QuestionId == condition).AnswerValue);
+        }
+    }
+}
