@@ -12,7 +12,6 @@ using ZenneVio.Core.Services.Transect;
 using ZenneVio.Core.ViewModels;
 using ZenneVio.Helpers;
 using ZenneVio.Models.Questionnaires;
-using ZenneVio.Services.IdentifyService;
 using ZenneVio.Services.RequestProvider;
 using ZenneVio.ViewModels;
 using ZenneVio.ViewModels.Base;
@@ -56,14 +55,8 @@ namespace ZenneVio.Tests.App
 
         private static async Task<Questionnaire> SignInAndDownloadAsync(Guid id)
         {
-            TestDevice.Start();
-            TestServer.Use();
             CrossGeolocator.GivePosition(54.3285, -2.7465);
-            Assert.True(await Get<IIdentityService>().LoginAsync("ann@example.org", "kendal-ann"));
-            var service = Get<ITransectService>();
-            await service.RefreshQuestionnairesAsync();
-            Assert.True(await service.DownloadQuestionnaireAsync(service.Questionnaires.Single(q => q.Id == id).SqliteId));
-            return service.Questionnaires.Single(q => q.Id == id);
+            return await TestDevice.DownloadAsync(await TestDevice.SignInAsync(), id);
         }
 
         private static async Task<AnswerTransectViewModel> StartAsync(Questionnaire questionnaire, string surveying)
