@@ -30,33 +30,14 @@ namespace ZenneVio.Tests.App
     public class ServiceTests
     {
         private static readonly Guid Ann = Guid.Parse("10000000-0000-0000-0000-000000000001");
-        public static readonly Guid StreetSurvey = Guid.Parse("30000000-0000-0000-0000-000000000001");
-        private static readonly Guid LitterBin = Guid.Parse("30000000-0000-0000-0000-000000000002");
+        private static readonly Guid StreetSurvey = TestDevice.StreetSurvey;
+        private static readonly Guid LitterBin = TestDevice.LitterBin;
 
         private static T Get<T>() => ViewModelLocator.Resolve<T>();
 
         private static Task<ITransectService> SignInAsync() => TestDevice.SignInAsync();
 
         private static Task<Questionnaire> DownloadAsync(ITransectService service, Guid id) => TestDevice.DownloadAsync(service, id);
-
-        public static void Answer(Iteration iteration, params object[] values)
-        {
-            for (var i = 0; i < values.Length; i++)
-            {
-                switch (iteration.Answers[i])
-                {
-                    case TextAnswer text: text.Value = (string)values[i]; break;
-                    case NumberAnswer number: number.Value = Convert.ToDouble(values[i]); break;
-                    case DateAnswer date: date.Value = (DateTime?)values[i]; break;
-                    case TimeAnswer time: time.Value = (TimeSpan?)values[i]; break;
-                    case ImagesAnswer images: images.Value = new ObservableCollection<byte[]> { (byte[])values[i] }; break;
-                    case SingleSelectionAnswer single: single.Value = single.Question.AnswerType.AnswerTypeValues.Single(v => v.Value == (string)values[i]); break;
-                    case MultipleSelectionAnswer multiple:
-                        multiple.Value = new ObservableCollection<AnswerTypeValue>(multiple.Question.AnswerType.AnswerTypeValues.Where(v => ((string[])values[i]).Contains(v.Value)));
-                        break;
-                }
-            }
-        }
 
         [Fact]
         public async Task SigningInAppliesTheServersSettingsAndFetchesTheBranding()
@@ -121,18 +102,18 @@ namespace ZenneVio.Tests.App
             var transect = service.InProgressTransect;
             var start = transect.PreSectionIterations[0].CreateIteration();
             start.Location = await transect.GetLocationAsync(true);
-            Answer(start, "Litter and graffiti", "Wet");
+            TestDevice.Answer(start, "Litter and graffiti", "Wet");
             transect.SetSectionIterationVisibility(new List<Iteration> { start });
             await service.SaveIterationsAsync(start);
 
             var iterations = transect.StandardSectionIterations.Select(s => s.CreateIteration()).ToList();
             iterations.ForEach(i => i.Location = start.Location);
-            Answer(iterations[0], "Stricklandgate", "1 Stricklandgate, Kendal", new DateTime(2026, 12, 18), new TimeSpan(10, 15, 0), new byte[] { 9, 8, 7 });
-            Answer(iterations[1], 12, "B", new[] { "Paper", "Cans" });
-            Answer(iterations[2], "Tags on the wall", "No");
+            TestDevice.Answer(iterations[0], "Stricklandgate", "1 Stricklandgate, Kendal", new DateTime(2026, 12, 18), new TimeSpan(10, 15, 0), new byte[] { 9, 8, 7 });
+            TestDevice.Answer(iterations[1], 12, "B", new[] { "Paper", "Cans" });
+            TestDevice.Answer(iterations[2], "Tags on the wall", "No");
             var end = transect.PostSectionIterations[0].CreateIteration();
             end.Location = start.Location;
-            Answer(end, "Done");
+            TestDevice.Answer(end, "Done");
             await service.SaveIterationsAsync(iterations.Append(end).ToArray());
 
             Assert.True(transect.StandardSectionIterations.All(s => s.IsVisible && s.Validate()));
@@ -161,7 +142,7 @@ namespace ZenneVio.Tests.App
             Assert.True(await service.InitialiseNewInProgressTransectAsync(questionnaire.SqliteId, null));
             var bin = service.InProgressTransect.StandardSectionIterations[0].CreateIteration();
             bin.Location = new Location(54.3291, -2.7452);
-            Answer(bin, "3 Finkle Street, Kendal", "Damaged", 75, new DateTime(2026, 12, 1));
+            TestDevice.Answer(bin, "3 Finkle Street, Kendal", "Damaged", 75, new DateTime(2026, 12, 1));
             await service.SaveIterationsAsync(bin);
             Assert.True(await service.SendTransectNowAsync(service.InProgressTransect.TransectId));
 

@@ -24,8 +24,8 @@ namespace ZenneVio.Tests.App
     /// </summary>
     public class SurveyTests
     {
-        private static readonly Guid StreetSurvey = Guid.Parse("30000000-0000-0000-0000-000000000001");
-        private static readonly Guid LitterBin = Guid.Parse("30000000-0000-0000-0000-000000000002");
+        private static readonly Guid StreetSurvey = TestDevice.StreetSurvey;
+        private static readonly Guid LitterBin = TestDevice.LitterBin;
         private const string FixErrors = "Please fix any validation errors and try again.";
 
         private static T Get<T>() => ViewModelLocator.Resolve<T>();
@@ -63,7 +63,7 @@ namespace ZenneVio.Tests.App
         {
             Get<QuestionnairesViewModel>().StartTransectCommand.Execute(questionnaire);
             var start = await OpenAsync<StartTransectViewModel>();
-            Answer(start.FirstIteration, surveying);
+            TestDevice.Answer(start.FirstIteration, surveying);
             start.AnswerTransectCommand.Execute(null);
             return await OpenAsync<AnswerTransectViewModel>();
         }
@@ -72,30 +72,6 @@ namespace ZenneVio.Tests.App
         {
             sections.EditIterationCommand.Execute(sections.InProgressTransect.StandardSectionIterations[section].FirstIteration);
             return await OpenAsync<QuestionsViewModel>();
-        }
-
-        /// <summary>
-        /// What the questions' controls do with the person's input: set each answer and validate it.
-        /// </summary>
-        private static void Answer(Iteration iteration, params object[] values)
-        {
-            for (var i = 0; i < values.Length; i++)
-            {
-                switch (iteration.Answers[i])
-                {
-                    case TextAnswer text: text.Value = (string)values[i]; break;
-                    case NumberAnswer number: number.Value = Convert.ToDouble(values[i]); break;
-                    case DateAnswer date: date.Value = (DateTime?)values[i]; break;
-                    case TimeAnswer time: time.Value = (TimeSpan?)values[i]; break;
-                    case ImagesAnswer images: images.Value = new ObservableCollection<byte[]> { (byte[])values[i] }; break;
-                    case SingleSelectionAnswer single: single.Value = single.Question.AnswerType.AnswerTypeValues.SingleOrDefault(v => v.Value == (string)values[i]); break;
-                    case MultipleSelectionAnswer multiple:
-                        multiple.Value = new ObservableCollection<AnswerTypeValue>(multiple.Question.AnswerType.AnswerTypeValues.Where(v => ((string[])values[i]).Contains(v.Value)));
-                        break;
-                }
-
-                iteration.Answers[i].Validate();
-            }
         }
 
         private static async Task<int> SurveysOnServerAsync() =>
@@ -117,7 +93,7 @@ namespace ZenneVio.Tests.App
 
             foreach (var (surveying, graffiti) in new[] { ("Litter and graffiti", true), ("Litter only", false) })
             {
-                Answer(iteration, surveying, "Wet");
+                TestDevice.Answer(iteration, surveying, "Wet");
                 start.AnswerTransectCommand.Execute(null);
                 var sections = await OpenAsync<AnswerTransectViewModel>();
                 Assert.Equal(graffiti, sections.InProgressTransect.StandardSectionIterations.Single(s => s.Section.Name == "Graffiti").IsVisible);
@@ -133,7 +109,7 @@ namespace ZenneVio.Tests.App
             var sections = await StartAsync(await SignInAndDownloadAsync(StreetSurvey), "Litter and graffiti");
             var street = await EditAsync(sections, 0);
             Assert.NotSame(sections.InProgressTransect.StandardSectionIterations[0].FirstIteration, street.Iteration);
-            Answer(street.Iteration, "Stricklandgate", "1 Stricklandgate, Kendal", new DateTime(2026, 12, 18), new TimeSpan(10, 15, 0), new byte[] { 9, 8, 7 });
+            TestDevice.Answer(street.Iteration, "Stricklandgate", "1 Stricklandgate, Kendal", new DateTime(2026, 12, 18), new TimeSpan(10, 15, 0), new byte[] { 9, 8, 7 });
             street.SaveCommand.Execute(null);
             await BackAsync();
             Assert.Same(street.Iteration, sections.InProgressTransect.StandardSectionIterations[0].FirstIteration);
@@ -141,7 +117,7 @@ namespace ZenneVio.Tests.App
             var litter = sections.InProgressTransect.StandardSectionIterations[1];
             sections.AddIterationCommand.Execute(litter);
             var record = await OpenAsync<QuestionsViewModel>();
-            Answer(record.Iteration, 12);
+            TestDevice.Answer(record.Iteration, 12);
             record.SaveCommand.Execute(null);
             await BackAsync();
 
@@ -151,11 +127,11 @@ namespace ZenneVio.Tests.App
             Assert.True(sections.InProgressTransect.StandardSectionIterations[2].FirstIterationIsValidIsIVisible);
 
             record = await EditAsync(sections, 1);
-            Answer(record.Iteration, 12, "B", new[] { "Paper", "Cans" });
+            TestDevice.Answer(record.Iteration, 12, "B", new[] { "Paper", "Cans" });
             record.SaveCommand.Execute(null);
             await BackAsync();
             var graffiti = await EditAsync(sections, 2);
-            Answer(graffiti.Iteration, "Tags on the wall", "No");
+            TestDevice.Answer(graffiti.Iteration, "Tags on the wall", "No");
             graffiti.SaveCommand.Execute(null);
             await BackAsync();
 
@@ -195,12 +171,12 @@ namespace ZenneVio.Tests.App
             {
                 var sections = await StartAsync(questionnaire, "Litter only");
                 var street = await EditAsync(sections, 0);
-                Answer(street.Iteration, "Stricklandgate", "1 Stricklandgate, Kendal", new DateTime(2026, 12, 18));
+                TestDevice.Answer(street.Iteration, "Stricklandgate", "1 Stricklandgate, Kendal", new DateTime(2026, 12, 18));
                 street.SaveCommand.Execute(null);
                 await BackAsync();
                 sections.FinishTransectCommand.Execute(null);
                 var finish = await OpenAsync<FinishTransectViewModel>();
-                Answer(finish.Iterations.Single(), "Clean street");
+                TestDevice.Answer(finish.Iterations.Single(), "Clean street");
                 (later ? finish.SendLaterCommand : finish.SendNowCommand).Execute(null);
                 await BackAsync("root");
             }
@@ -230,7 +206,7 @@ namespace ZenneVio.Tests.App
 
             var bin = await EditAsync(sections, 0);
             Assert.Equal(item.Latitude, bin.Iteration.Location.Latitude);
-            Answer(bin.Iteration, item.Address, "Missing");
+            TestDevice.Answer(bin.Iteration, item.Address, "Missing");
             bin.SaveCommand.Execute(null);
             await BackAsync();
             sections.FinishTransectCommand.Execute(null);

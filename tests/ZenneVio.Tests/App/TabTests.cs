@@ -49,13 +49,13 @@ namespace ZenneVio.Tests.App
         public async Task SavedSurveysAreListedWithTheirSummaryDeletedAndSent()
         {
             var service = await TestDevice.SignInAsync();
-            var questionnaire = await TestDevice.DownloadAsync(service, ServiceTests.StreetSurvey);
+            var questionnaire = await TestDevice.DownloadAsync(service, TestDevice.StreetSurvey);
             foreach (var street in new[] { "Highgate", "Stricklandgate" })
             {
                 await service.InitialiseNewInProgressTransectAsync(questionnaire.SqliteId, null);
                 var iteration = service.InProgressTransect.StandardSectionIterations[0].CreateIteration();
                 iteration.Location = new Location(54.3285, -2.7465);
-                ServiceTests.Answer(iteration, street);
+                TestDevice.Answer(iteration, street);
                 await service.SaveIterationsAsync(iteration);
             }
             await service.SendTransectLaterAsync(service.InProgressTransect.TransectId);

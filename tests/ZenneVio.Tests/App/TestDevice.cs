@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using System.Threading.Channels;
@@ -8,6 +9,7 @@ using Newtonsoft.Json;
 using Xunit;
 using ZenneVio.Core.Helpers;
 using ZenneVio.Core.Models.Dtos;
+using ZenneVio.Core.Models.Questionnaires;
 using ZenneVio.Core.Services.Transect;
 using ZenneVio.Helpers;
 using ZenneVio.Models.Questionnaires;
@@ -26,6 +28,9 @@ namespace ZenneVio.Tests.App
     /// </summary>
     public static class TestDevice
     {
+        public static readonly Guid StreetSurvey = Guid.Parse("30000000-0000-0000-0000-000000000001");
+        public static readonly Guid LitterBin = Guid.Parse("30000000-0000-0000-0000-000000000002");
+
         public static List<string> Snackbars { get; } = new List<string>();
 
         private static Channel<(string, object)> _navigations;
@@ -68,6 +73,30 @@ namespace ZenneVio.Tests.App
         {
             Assert.True(await service.DownloadQuestionnaireAsync(service.Questionnaires.Single(q => q.Id == id).SqliteId));
             return service.Questionnaires.Single(q => q.Id == id);
+        }
+
+        /// <summary>
+        /// What the questions' controls do with the person's input: set each answer and validate it.
+        /// </summary>
+        public static void Answer(Iteration iteration, params object[] values)
+        {
+            for (var i = 0; i < values.Length; i++)
+            {
+                switch (iteration.Answers[i])
+                {
+                    case TextAnswer text: text.Value = (string)values[i]; break;
+                    case NumberAnswer number: number.Value = Convert.ToDouble(values[i]); break;
+                    case DateAnswer date: date.Value = (DateTime?)values[i]; break;
+                    case TimeAnswer time: time.Value = (TimeSpan?)values[i]; break;
+                    case ImagesAnswer images: images.Value = new ObservableCollection<byte[]> { (byte[])values[i] }; break;
+                    case SingleSelectionAnswer single: single.Value = single.Question.AnswerType.AnswerTypeValues.SingleOrDefault(v => v.Value == (string)values[i]); break;
+                    case MultipleSelectionAnswer multiple:
+                        multiple.Value = new ObservableCollection<AnswerTypeValue>(multiple.Question.AnswerType.AnswerTypeValues.Where(v => ((string[])values[i]).Contains(v.Value)));
+                        break;
+                }
+
+                iteration.Answers[i].Validate();
+            }
         }
 
         public static DtoQuestionnaireFull Questionnaire()

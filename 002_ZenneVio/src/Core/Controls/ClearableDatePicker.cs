@@ -1,6 +1,7 @@
 /*
- * A date picker that can hold no date. NullableDate follows each date the user picks, and the
- * platform's clear button sets it back to null; every change of it raises NullableDateSelected.
+ * A date picker that can hold no date. NullableDate follows each date the user picks, the one
+ * shown included, and the platform's clear button sets it back to null; every change of it raises
+ * NullableDateSelected.
  */
 using System;
 using Xamarin.Forms;
@@ -23,6 +24,8 @@ namespace ZenneVio.Core.Controls
         public ClearableDatePicker()
         {
             DateSelected += (sender, e) => NullableDate = e.NewDate;
+            // Picking the date the picker already shows selects no new date; closing it still does.
+            Unfocused += (sender, e) => NullableDate = Date;
         }
 
         private static void OnNullableDatePropertyChanged(BindableObject bindable, object oldValue, object newValue)
