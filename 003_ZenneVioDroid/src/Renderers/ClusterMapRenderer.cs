@@ -272,6 +272,11 @@ namespace ZenneVio.Droid.Renderers
 
         private void SetItems()
         {
+            if (_clusterManager == null)
+            {
+                return;
+            }
+
             var clusterMap = (ClusterMap)Element;
 
             IEnumerable<ILocationMapItem> items = clusterMap.Items;

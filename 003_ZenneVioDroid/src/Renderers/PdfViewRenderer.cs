@@ -20,6 +20,7 @@ namespace ZenneVio.Droid.Renderers
             if (e.NewElement != null)
             {
                 Control.Settings.AllowUniversalAccessFromFileURLs = true;
+                OnElementPropertyChanged(this, new PropertyChangedEventArgs(nameof(PdfView.Url)));
             }
 
         }
