@@ -7,6 +7,8 @@ using Plugin.Geolocator;
 using Xunit;
 using ZenneVio.Core.Models.Dtos;
 using ZenneVio.Core.Models.Questionnaires;
+using ZenneVio.Core.Models.Randomiser;
+using ZenneVio.Core.Services.Storage;
 using ZenneVio.Core.Services.TrackedItemService;
 using ZenneVio.Core.Services.Transect;
 using ZenneVio.Core.ViewModels;
@@ -218,6 +220,60 @@ namespace ZenneVio.Tests.App
             Assert.Equal(sections.InProgressTransect.TransectId, updated.IterationId);
             var condition = bin.Iteration.Answers[1].Question.Id;
             Assert.Equal("Missing", (await service.GetTrackedItemAnswersAsync(item.Id, updated.IterationId)).Single(a => a.QuestionId == condition).AnswerValue);
+        }
+
+        [Fact]
+        public async Task ARandomiserSetIsSurveyedFromItsMapThenSentAndReportedAndAnExpiredSetReported()
+        {
+            CrossGeolocator.GivePosition(54.3285, -2.7465);
+            await TestDevice.SignInAsync();
+            var questionnaires = Get<QuestionnairesViewModel>();
+            await questionnaires.InitializeAsync(null);
+            var castle = questionnaires.RandomiserSets.Single(s => s.Ward == "Kendal Castle").Id;
+            questionnaires.StartRandomiserSetCommand.Execute(castle);
+            var map = await OpenAsync<RandomiserSetViewModel>();
+            var changes = new List<string>();
+            map.PropertyChanged += (sender, e) => changes.Add(e.PropertyName);
+            Assert.All(map.RandomiserSetEntries, e => Assert.True(e.ShouldDownload));
+            map.DownloadQuestionnaireCommand.Execute(map.RandomiserSetEntries[0]);
+            await UntilAsync(() => map.RandomiserSetEntries.All(e => e.ShouldStart));
+
+            map.VisibleRegionChangedCommand.Execute(new VisibleRegion(new Location(54.335, -2.742), new Location(54.330, -2.745), new Location(54.340, -2.738)));
+            Assert.Equal(new[] { "Castle Street, Kendal", "Windermere Road, Kendal" }, map.VisibleRandomiserSetEntries.Select(e => e.Location));
+            map.ViewRandomiserSetEntryDetailsCommand.Execute(map.RandomiserSetEntries.Cast<ILocationMapItem>().ToList());
+            Assert.Equal("Windermere Road, Kendal", map.SelectedRandomiserSetEntries[0].Location);
+
+            foreach (var entry in map.RandomiserSetEntries.ToList())
+            {
+                map.StartTransectCommand.Execute(entry);
+                var start = await OpenAsync<StartTransectViewModel>();
+                Assert.Equal(entry.Location, start.InProgressTransect.DefaultAddress);
+                TestDevice.Answer(start.FirstIteration, "Litter only");
+                start.AnswerTransectCommand.Execute(null);
+                await OpenAsync<AnswerTransectViewModel>();
+                Assert.True(entry.ShouldContinue);
+                await Get<ITransectService>().SendTransectLaterAsync(start.InProgressTransect.TransectId);
+            }
+            Assert.Empty(map.RandomiserSetEntries);
+            Assert.Equal(3, changes.Count(c => c == nameof(map.RandomiserSetEntries)));
+
+            await UntilAsync(() => questionnaires.RandomiserSets.Single(s => s.Id == castle).HasUnsentCompleteTransects);
+            questionnaires.SendCompleteTransectsCommand.Execute(castle);
+            await UntilAsync(() => questionnaires.RandomiserSets.Single(s => s.Id == castle).State == RandomiserSetState.Complete);
+            Assert.Contains("Complete surveys successfully sent.", TestDevice.Snackbars);
+
+            var fell = questionnaires.RandomiserSets.Single(s => s.Ward == "Kendal Fell").Id;
+            questionnaires.StartRandomiserSetCommand.Execute(fell);
+            await TestDevice.NavigatedAsync();
+            var repository = Get<IRandomiserRepository>();
+            var started = await repository.GetRandomiserSetAsync(fell);
+            started.Items.ForEach(e => e.StartedAt = e.StartedAt.Value.AddDays(-7));
+            await repository.SaveRandomiserSetEntriesAsync(started.Items);
+            questionnaires.RefreshContentCommand.Execute(null);
+            await UntilAsync(() => questionnaires.RandomiserSets.Single(s => s.Id == fell).State == RandomiserSetState.Expired);
+            await UntilAsync(() => !questionnaires.IsBusy);
+
+            Assert.Empty((await repository.RefreshRandomiserSetsAsync()).Value.Sets);
         }
     }
 }
