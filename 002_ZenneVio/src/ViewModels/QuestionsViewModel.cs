@@ -45,7 +45,8 @@ namespace ZenneVio.ViewModels
             // InvalidCastException, and null fails at the Location check.
             var iteration = (Iteration)navigationData;
 
-            if (iteration.Location == null)
+            // An iteration stored without a location is read back at Location.Default.
+            if (iteration.Location == null || iteration.Location == Location.Default)
             {
                 // The flag is true when any answer is an AddressConfirmation question and is
                 // passed unchanged to GetLocationAsync.

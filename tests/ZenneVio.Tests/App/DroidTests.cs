@@ -15,6 +15,7 @@ namespace ZenneVio.Tests.App
     /// The Android head's renderers, controls and helpers as the stand-in platform creates them on
     /// the app's pages, touched through the phone's screen, signed in as ann.
     /// </summary>
+    [Collection(nameof(TestServer))]
     public class DroidTests
     {
         private static readonly string NL = Environment.NewLine;
@@ -109,7 +110,7 @@ namespace ZenneVio.Tests.App
         }
 
         [Fact]
-        public async Task TheHelpPdfLoadsThroughTheViewerPage()
+        public async Task TheHelpPdfLoadsThroughTheViewerPageAndAPhotoOpensFullScreen()
         {
             using (var phone = await StartSurveyAsync())
             {
@@ -119,6 +120,16 @@ namespace ZenneVio.Tests.App
                     TestDevice.StreetSurvey.ToString(), "50000000-0000-0000-0000-000000000021.pdf");
                 phone.WaitFor($"[web] file:///android_asset/pdfjs/web/viewer.html?file={Uri.EscapeDataString(pdf)} (PDF viewer)");
                 Assert.True(File.Exists(pdf));
+                phone.Send("tap", "[Close]");
+                phone.WaitFor("== < Street ==");
+
+                var photo = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "photo.jpg");
+                File.WriteAllBytes(photo, new byte[] { 1, 2, 3, 4, 5 });
+                phone.Send($"photo {photo}");
+                phone.Send("tap", "Add photo");
+                phone.Send("tap", "<Add new from camera>");
+                phone.Send("tap", "Photo (5 bytes)");
+                phone.WaitFor("== < Image ==");
             }
         }
 

@@ -27,6 +27,7 @@ namespace ZenneVio.Tests.App
     /// <summary>
     /// The app's services as ViewModelLocator joins them, against the server stand-in.
     /// </summary>
+    [Collection(nameof(TestServer))]
     public class ServiceTests
     {
         private static readonly Guid Ann = Guid.Parse("10000000-0000-0000-0000-000000000001");

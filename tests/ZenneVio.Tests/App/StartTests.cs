@@ -7,6 +7,7 @@ namespace ZenneVio.Tests.App
     /// <summary>
     /// The app's start through the Android head (MainActivity, App) on the Android stand-in.
     /// </summary>
+    [Collection(nameof(TestServer))]
     public class StartTests
     {
         [Fact]

@@ -24,6 +24,7 @@ namespace ZenneVio.Tests.App
     /// The survey screens' view models as ViewModelLocator resolves them, followed from page to page
     /// as the app navigates, against the server stand-in.
     /// </summary>
+    [Collection(nameof(TestServer))]
     public class SurveyTests
     {
         private static readonly Guid StreetSurvey = TestDevice.StreetSurvey;
@@ -161,6 +162,9 @@ namespace ZenneVio.Tests.App
             var service = Get<ITransectService>();
             Assert.True(await service.RestoreInProgressTransectAsync(service.Transects.Single()));
             Assert.Equal("Kendal Strickland", service.InProgressTransect.StandardSectionIterations[0].FirstIteration.Location.Ward);
+            var continued = Get<AnswerTransectViewModel>();
+            await continued.InitializeAsync(null);
+            Assert.Equal(54.3285, (await EditAsync(continued, 2)).Iteration.Location.Latitude);
         }
 
         [Fact]

@@ -8,6 +8,7 @@ namespace ZenneVio.Tests.App
     /// <summary>
     /// The tab screens as a user sees and touches them on the phone, signed in as ann.
     /// </summary>
+    [Collection(nameof(TestServer))]
     public class TabTests
     {
         private static readonly string NL = Environment.NewLine;

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using Xunit;
 using ZenneVio.Helpers;
 
 namespace ZenneVio.Tests.App
@@ -23,6 +24,14 @@ namespace ZenneVio.Tests.App
             GlobalSetting.Instance.BaseEndpoint = Address;
         }
 
+        /// <summary>
+        /// Stops the last server when the tests that use it are done.
+        /// </summary>
+        public sealed class Stopper : IDisposable
+        {
+            public void Dispose() => _process?.Kill(true);
+        }
+
         private static string Start()
         {
             var bin = new DirectoryInfo(AppContext.BaseDirectory);
@@ -33,17 +42,21 @@ namespace ZenneVio.Tests.App
             }
 
             var server = Path.Combine(root.FullName, "stubs", "Server", "bin", bin.Parent.Name, bin.Name, "Server.dll");
-            var process = _process = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" --urls http://127.0.0.1:0") { RedirectStandardOutput = true });
-            AppDomain.CurrentDomain.ProcessExit += (s, e) => process.Kill(true);
+            _process = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" --urls http://127.0.0.1:0") { RedirectStandardOutput = true });
 
             const string listening = "Now listening on: ";
             string line;
-            while ((line = process.StandardOutput.ReadLine()) != null && !line.Contains(listening))
+            while ((line = _process.StandardOutput.ReadLine()) != null && !line.Contains(listening))
             {
             }
 
-            process.StandardOutput.BaseStream.CopyToAsync(Stream.Null);
+            _process.StandardOutput.BaseStream.CopyToAsync(Stream.Null);
             return line.Substring(line.IndexOf(listening) + listening.Length).Trim();
         }
+    }
+
+    [CollectionDefinition(nameof(TestServer))]
+    public class TestServerCollection : ICollectionFixture<TestServer.Stopper>
+    {
     }
 }
