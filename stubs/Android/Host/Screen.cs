@@ -120,7 +120,14 @@ namespace AndroidHost
                 case "date":
                     var datePicker = At<DatePicker>(words);
                     var date = DateTime.ParseExact(words[2], "yyyy-MM-dd", CultureInfo.InvariantCulture);
-                    return () => datePicker.Date = date;
+                    return () =>
+                    {
+                        // The date dialog, as on Android: it focuses the picker, sets the date, and closes.
+                        var controller = (IVisualElementController)datePicker;
+                        controller.SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
+                        controller.SetValueFromRenderer(DatePicker.DateProperty, date);
+                        controller.SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false);
+                    };
                 case "time":
                     var timePicker = At<TimePicker>(words);
                     var time = TimeSpan.ParseExact(words[2], "hh\\:mm", CultureInfo.InvariantCulture);

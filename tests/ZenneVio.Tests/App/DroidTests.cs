@@ -52,8 +52,9 @@ namespace ZenneVio.Tests.App
                 phone.WaitFor($"Weather: -  (0=Dry, 1=Wet, 2=Windy){NL}");
 
                 OpenStreet(phone);
-                phone.Send("date", "date:", "2026-01-05");
-                phone.WaitFor("date: 2026-01-05  [clear]");
+                var today = DateTime.Today.ToString("yyyy-MM-dd");
+                phone.Send("date", "date:", today);
+                phone.WaitFor($"date: {today}  [clear]");
                 phone.Send("clear", "date:");
                 phone.WaitFor($"date: -{NL} 13  Answer is required.");
             }
