@@ -75,6 +75,12 @@ namespace ZenneVio.Tests.App
                 phone.WaitFor("[snackbar] Complete surveys successfully sent.");
                 phone.WaitFor($"1 surveys sent{NL}  5  You have no saved surveys.");
             }
+
+            using (var phone = Phone())
+            {
+                phone.Send("tab 2");
+                phone.WaitFor("1 surveys sent");
+            }
         }
 
         [Fact]
