@@ -50,7 +50,7 @@ namespace ZenneVio.Tests.App
 
             ViewModelLocator.RegisterDependencies(new List<Tuple<Type, Type>>
             {
-                Tuple.Create(typeof(FileHelper), typeof(IFileHelper)),
+                Tuple.Create(typeof(Droid.Helpers.FileHelper), typeof(IFileHelper)),
                 Tuple.Create(typeof(SnackbarHelper), typeof(ISnackbarHelper)),
                 Tuple.Create(typeof(Navigation), typeof(INavigationService))
             });
@@ -102,13 +102,6 @@ namespace ZenneVio.Tests.App
         public static DtoQuestionnaireFull Questionnaire()
         {
             return JsonConvert.DeserializeObject<DtoQuestionnaireFull>(File.ReadAllText(Path.Combine("Data", "questionnaire.json")));
-        }
-
-        private class FileHelper : IFileHelper
-        {
-            public string GetLocalFilePath(string filename = null) => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), filename ?? string.Empty);
-
-            public string GetLocalDatabasePath(string filename = null) => GetLocalFilePath(filename);
         }
 
         private class Navigation : INavigationService

@@ -20,14 +20,7 @@ namespace ZenneVio.Tests.App
 
         public TestPhone(string home)
         {
-            var bin = new DirectoryInfo(AppContext.BaseDirectory);
-            var root = bin;
-            while (!File.Exists(Path.Combine(root.FullName, "ZenneVio.sln")))
-            {
-                root = root.Parent;
-            }
-
-            var host = Path.Combine(root.FullName, "stubs", "Android", "Host", "bin", bin.Parent.Name, bin.Name, "Host.dll");
+            var host = TestServer.Built(Path.Combine("stubs", "Android", "Host"), "Host.dll");
             _process = Process.Start(new ProcessStartInfo("dotnet", $"\"{host}\" --home \"{home}\"")
             {
                 RedirectStandardInput = true,

@@ -32,7 +32,10 @@ namespace ZenneVio.Tests.App
             public void Dispose() => _process?.Kill(true);
         }
 
-        private static string Start()
+        /// <summary>
+        /// Where the solution's build put a stand-in program, built as the tests were.
+        /// </summary>
+        public static string Built(string project, string assembly)
         {
             var bin = new DirectoryInfo(AppContext.BaseDirectory);
             var root = bin;
@@ -41,7 +44,12 @@ namespace ZenneVio.Tests.App
                 root = root.Parent;
             }
 
-            var server = Path.Combine(root.FullName, "stubs", "Server", "bin", bin.Parent.Name, bin.Name, "Server.dll");
+            return Path.Combine(root.FullName, project, "bin", bin.Parent.Name, bin.Name, assembly);
+        }
+
+        private static string Start()
+        {
+            var server = Built(Path.Combine("stubs", "Server"), "Server.dll");
             _process = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" --urls http://127.0.0.1:0") { RedirectStandardOutput = true });
 
             const string listening = "Now listening on: ";
