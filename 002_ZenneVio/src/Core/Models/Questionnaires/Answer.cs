@@ -32,6 +32,21 @@ namespace ZenneVio.Core.Models.Questionnaires
         public DateTime? TimeAnswered { get => _timeAnswered; protected set => SetProperty(ref _timeAnswered, value); }
         public bool IsUpdate { get => _isUpdate; protected set => SetProperty(ref _isUpdate, value); }
 
+        /// <summary>
+        /// From now on, each change of Value stamps the time it was answered (none once it is cleared),
+        /// so a value given at construction keeps the time it was given with.
+        /// </summary>
+        protected void TimeEachAnswer()
+        {
+            PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName == nameof(Value))
+                {
+                    TimeAnswered = Value == null ? null : (DateTime?)DateTime.UtcNow;
+                }
+            };
+        }
+
         public abstract IAnswer Copy();
 
         public abstract Task<IEnumerable<SubmitAnswer>> ToSubmitAnswersAsync(Transect transect, Guid questionnaireId, Iteration iteration);

@@ -29,13 +29,7 @@ namespace ZenneVio.Core.Models.Questionnaires
                 Validations.Add(new IsNotNullOrDefault<DateTime?>("Answer is required."));
             }
 
-            this.PropertyChanged += (s, e) =>
-            {
-                if (e.PropertyName == nameof(Value))
-                {
-                    TimeAnswered = Value == null ? null : (DateTime?)DateTime.UtcNow;
-                }
-            };
+            TimeEachAnswer();
         }
 
         public override IAnswer Copy()

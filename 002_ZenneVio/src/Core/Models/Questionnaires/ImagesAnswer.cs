@@ -36,13 +36,7 @@ namespace ZenneVio.Core.Models.Questionnaires
             }
 
             // Adding or removing a photo raises the change of Value too.
-            this.PropertyChanged += (s, e) =>
-            {
-                if (e.PropertyName == nameof(Value))
-                {
-                    TimeAnswered = Value == null ? null : (DateTime?)DateTime.UtcNow;
-                }
-            };
+            TimeEachAnswer();
         }
 
         public override IAnswer Copy()

@@ -23,13 +23,7 @@ namespace ZenneVio.Core.Models.Questionnaires
 
             SetupValidation(question.AnswerType);
 
-            this.PropertyChanged += (s, e) =>
-            {
-                if (e.PropertyName == nameof(Value))
-                {
-                    TimeAnswered = Value == null ? null : (DateTime?)DateTime.UtcNow;
-                }
-            };
+            TimeEachAnswer();
         }
 
         public override IAnswer Copy()
