@@ -357,6 +357,8 @@ namespace ZenneVio.Core.ViewModels
                 _snackbarHelper.Show("There was a problem finding your location.", 3000);
 
             await LoadRandomiserSetEntries(randomiserSetid);
+            // The map may have reported its region before the entries were loaded.
+            SetVisibleRandomiserSetEntries(_visibleRegion);
 
             await base.InitializeAsync(navigationData);
         }
