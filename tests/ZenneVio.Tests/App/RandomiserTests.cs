@@ -1,14 +1,21 @@
 using System;
 using System.Linq;
+using System.Threading.Tasks;
 using Xunit;
+using ZenneVio.Core.Models.Questionnaires;
 using ZenneVio.Core.Models.Randomiser;
 using ZenneVio.Core.Services;
+using ZenneVio.Core.Services.Storage;
 using ZenneVio.Helpers;
+using ZenneVio.ViewModels.Base;
 
 namespace ZenneVio.Tests.App
 {
+    [Collection(nameof(TestServer))]
     public class RandomiserTests
     {
+        private static readonly string NL = Environment.NewLine;
+
         private class Clock : IDateTimeProvider
         {
             public DateTime UtcNow { get; set; } = new DateTime(2026, 12, 18, 9, 0, 0, DateTimeKind.Utc);
@@ -42,6 +49,37 @@ namespace ZenneVio.Tests.App
 
             sets.Sets[1].Items.Single().Complete = true;
             Assert.Equal(RandomiserSetState.Complete, sets.Sets[1].State);
+        }
+
+        [Fact]
+        public async Task SetsReadAtStartCountTheirSavedCompleteSurveysAndAnExpiredSetReportsOnlyItsUnsurveyedEntries()
+        {
+            var service = await TestDevice.SignInAsync();
+            var questionnaire = await TestDevice.DownloadAsync(service, TestDevice.StreetSurvey);
+            var repository = ViewModelLocator.Resolve<IRandomiserRepository>();
+            var sets = (await repository.RefreshRandomiserSetsAsync()).Value.Sets;
+            foreach (var (set, startedDaysAgo) in new[] { (sets[0], 8), (sets[1], 0) })
+            {
+                set.Items.ForEach(e => e.StartedAt = DateTime.UtcNow.AddDays(-startedDaysAgo));
+                await repository.SaveRandomiserSetEntriesAsync(set.Items);
+                await service.InitialiseNewInProgressTransectAsync(questionnaire.SqliteId, set.Items[0].Id);
+                var iteration = service.InProgressTransect.StandardSectionIterations[0].CreateIteration();
+                iteration.Location = new Location(set.Items[0].Latitude, set.Items[0].Longitude);
+                TestDevice.Answer(iteration, set.Items[0].Location);
+                await service.SaveIterationsAsync(iteration);
+                await service.SendTransectLaterAsync(service.InProgressTransect.TransectId);
+            }
+
+            using (var phone = new TestPhone(Environment.GetEnvironmentVariable("HOME")))
+            {
+                phone.WaitFor($"Kendal Fell{NL} 11  Expired{NL} 12  3 locations remaining");
+                phone.WaitFor($"Kendal Castle{NL} 17  InProgress{NL} 18  2 locations remaining");
+                phone.Send("tap", "<Send complete surveys>");
+                phone.WaitFor("[snackbar] Complete surveys successfully sent.");
+            }
+
+            var reported = sets[0].Items.Select(e => e.Id).Where(id => TestServer.Log.Any(l => l.Contains($"entry {id} ") && l.Contains("reported incomplete")));
+            Assert.Equal(sets[0].Items.Skip(1).Select(e => e.Id), reported);
         }
     }
 }

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
+using System.Threading.Tasks;
 using Xunit;
 using ZenneVio.Helpers;
 
@@ -15,6 +17,9 @@ namespace ZenneVio.Tests.App
         private static Process _process;
 
         public static string Address { get; private set; }
+
+        /// <summary>The lines the server has logged since it started.</summary>
+        public static ConcurrentQueue<string> Log { get; private set; }
 
         public static void Use()
         {
@@ -58,7 +63,16 @@ namespace ZenneVio.Tests.App
             {
             }
 
-            _process.StandardOutput.BaseStream.CopyToAsync(Stream.Null);
+            var log = Log = new ConcurrentQueue<string>();
+            var output = _process.StandardOutput;
+            Task.Run(() =>
+            {
+                string logged;
+                while ((logged = output.ReadLine()) != null)
+                {
+                    log.Enqueue(logged);
+                }
+            });
             return line.Substring(line.IndexOf(listening) + listening.Length).Trim();
         }
     }

@@ -88,6 +88,9 @@ namespace ZenneVio.Core.Services.Transect
         /// </summary>
         public async Task RefreshQuestionnairesAsync()
         {
+            // The randomiser sets read with the questionnaires count their saved complete transects.
+            await EnsureTransectsLoadedAsync();
+
             var questionnaires = await _questionnaireRepository.GetQuestionnairesAsync(Settings.UserId);
 
             List<DtoQuestionnaireHeadline> headlines = null;
@@ -501,6 +504,16 @@ namespace ZenneVio.Core.Services.Transect
 
             if (transect.RandomiserSetEntryId.HasValue)
             {
+                // The entry is complete before the caller reads its set again, not only when the
+                // repository hears the message.
+                var entry = await _randomiserRepository.GetRandomiserSetEntryAsync(transect.RandomiserSetEntryId.Value);
+
+                if (entry != null)
+                {
+                    entry.Complete = true;
+                    await _randomiserRepository.SaveRandomiserSetEntriesAsync(new[] { entry });
+                }
+
                 _messagingCenter.Send<ITransectService, Guid>(this, MessageKeys.RandomiserSetEntryComplete, transect.RandomiserSetEntryId.Value);
             }
 
