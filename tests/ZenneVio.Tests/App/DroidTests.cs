@@ -42,8 +42,9 @@ namespace ZenneVio.Tests.App
         }
 
         [Fact]
-        public async Task TheClearIconEmptiesADropDownAndADateAnswer()
+        public async Task TheClearIconEmptiesADropDownAndADateAnswerAndTheLinesShowTheirColour()
         {
+            const string line = "  (colour #FF2196F3)";
             using (var phone = await StartSurveyAsync())
             {
                 phone.Send("pick", "Weather:", "1");
@@ -51,12 +52,21 @@ namespace ZenneVio.Tests.App
                 phone.Send("clear", "Weather:");
                 phone.WaitFor($"Weather: -  (0=Dry, 1=Wet, 2=Windy){NL}");
 
-                OpenStreet(phone);
+                phone.Send("check 8");
+                phone.Send("pick", "Weather:", "0");
+                phone.Send("tap", "<Next>");
+                phone.Send("tap 7");
+                phone.WaitFor($"Describe the graffiti{NL}  5  : []{line}");
+                phone.Send("back");
+                phone.Send("tap", "<Edit>");
+                phone.WaitFor($"date: -{line}");
                 var today = DateTime.Today.ToString("yyyy-MM-dd");
                 phone.Send("date", "date:", today);
-                phone.WaitFor($"date: {today}  [clear]");
+                phone.WaitFor($"date: {today}  [clear]{line}");
                 phone.Send("clear", "date:");
-                phone.WaitFor($"date: -{NL} 13  Answer is required.");
+                phone.WaitFor($"date: -{line}{NL} 13  Answer is required.");
+                phone.Send("date", "date:", today);
+                phone.WaitFor($"date: {today}  [clear]");
             }
         }
 
