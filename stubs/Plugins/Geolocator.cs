@@ -4,11 +4,15 @@
  *
  * Device input: CrossGeolocator.GivePosition(double latitude, double longitude) sets where the
  * device is (the host's "gps <lat> <lon>"). GetPositionAsync reports the last position given; before
- * the first one it waits for it, and after the timeout returns null (no fix). There is no geocoder:
- * GetAddressesForPositionAsync finds no address.
+ * the first one it waits for it, and after the timeout returns null (no fix).
+ * GetAddressesForPositionAsync is the reverse geocoder: of the street addresses in and around
+ * Kendal in addresses.csv (embedded beside this file), it returns the nearest within 100 metres,
+ * else none.
  */
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Plugin.Geolocator.Abstractions;
@@ -97,6 +101,46 @@ namespace Plugin.Geolocator
         }
 
         public Task<IEnumerable<Address>> GetAddressesForPositionAsync(Position position)
-            => Task.FromResult(Enumerable.Empty<Address>());
+            => Task.FromResult(Geocoder.AddressesAt(position));
+    }
+
+    internal static class Geocoder
+    {
+        private const double MaximumDistance = 100;
+        private const double EarthRadius = 6371000;
+
+        private static readonly Lazy<List<(Address Address, Position Position)>> Addresses =
+            new Lazy<List<(Address, Position)>>(Load);
+
+        /// <summary>The nearest address within MaximumDistance metres of the position, else none.</summary>
+        public static IEnumerable<Address> AddressesAt(Position position)
+            => Addresses.Value
+                .Select(a => (a.Address, Distance: Metres(position, a.Position)))
+                .Where(a => a.Distance <= MaximumDistance)
+                .OrderBy(a => a.Distance)
+                .Take(1)
+                .Select(a => a.Address)
+                .ToList();
+
+        private static double Metres(Position from, Position to)
+        {
+            var toRadians = Math.PI / 180;
+            var x = (to.Longitude - from.Longitude) * toRadians * Math.Cos((from.Latitude + to.Latitude) / 2 * toRadians);
+            var y = (to.Latitude - from.Latitude) * toRadians;
+            return Math.Sqrt(x * x + y * y) * EarthRadius;
+        }
+
+        /// <summary>Reads addresses.csv: number, street, town, postcode, latitude, longitude, after a header line.</summary>
+        private static List<(Address, Position)> Load()
+        {
+            using (var reader = new StreamReader(typeof(Geocoder).Assembly.GetManifestResourceStream("addresses.csv")))
+            {
+                return reader.ReadToEnd().Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).Skip(1)
+                    .Select(line => line.Split(','))
+                    .Select(f => (new Address { SubThoroughfare = f[0], Thoroughfare = f[1], Locality = f[2], PostalCode = f[3] },
+                        new Position(double.Parse(f[4], CultureInfo.InvariantCulture), double.Parse(f[5], CultureInfo.InvariantCulture))))
+                    .ToList();
+            }
+        }
     }
 }

@@ -136,7 +136,8 @@ namespace AndroidHost
                     var element = Line(words).Element;
                     if (element is CheckBox box)
                         return () => box.IsChecked = !box.IsChecked;
-                    return () => At<Switch>(words).IsToggled = !((Switch)element).IsToggled;
+                    var toggle = At<Switch>(words);
+                    return () => toggle.IsToggled = !toggle.IsToggled;
                 case "tab":
                     var tab = (_tabs ?? throw new ArgumentException("No tabs on the screen.")).Children[int.Parse(words[1], CultureInfo.InvariantCulture) - 1];
                     return () => _tabs.CurrentPage = tab;

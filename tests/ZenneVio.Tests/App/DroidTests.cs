@@ -88,18 +88,20 @@ namespace ZenneVio.Tests.App
         }
 
         [Fact]
-        public async Task ALocationMapShowsItsPinAndATapLetsTheMapMoveTheLocation()
+        public async Task ALocationMapShowsItsPinAndATapLetsTheMapMoveTheLocationAndItsAddress()
         {
             using (var phone = await StartSurveyAsync())
             {
                 phone.WaitFor("marker 1: map_pin_current at 54.32850,-2.74650");
                 OpenStreet(phone);
-                phone.Send("map", "[map]", "54.33 -2.74");
+                phone.WaitFor($"Confirm the address{NL}  8  : []");
+                phone.Send("map", "[map]", "54.3275 -2.748");
                 phone.WaitFor("== < Change location ==");
-                phone.Send("pan", "[map]", "54.33 -2.74");
-                phone.WaitFor("54.33000, -2.74000");
+                phone.Send("pan", "[map]", "54.3275 -2.748");
+                phone.WaitFor("54.32750, -2.74800");
                 phone.Send("tap", "<Update location>");
-                phone.WaitFor("marker 1: map_pin_current at 54.33000,-2.74000");
+                phone.WaitFor("marker 1: map_pin_current at 54.32750,-2.74800");
+                phone.WaitFor($"Confirm the address{NL}  9  : [12 Highgate, Kendal, LA9 4DA]");
             }
         }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Microsoft.Extensions.Logging;
@@ -56,13 +57,39 @@ namespace ZenneVio.Tests.Infrastructure
             Assert.False(1.5.IsEqual(1.6));
         }
 
-        [Fact]
-        public void LoggersAreMadeForTheirCategory()
+        /// <summary>A logging provider that keeps each line logged through it, with its category.</summary>
+        private class Recorder : ILoggerProvider, ILogger
         {
-            using (var factory = LoggerFactory.Create(builder => { }))
+            private string _category;
+
+            public List<string> Lines { get; } = new List<string>();
+
+            public ILogger CreateLogger(string categoryName)
             {
-                Assert.IsType<Logger<HelpersTests>>(new LogFactory(factory).CreateLogger<HelpersTests>());
+                _category = categoryName;
+                return this;
             }
+
+            IDisposable ILogger.BeginScope<TState>(TState state) => null;
+
+            public bool IsEnabled(LogLevel logLevel) => true;
+
+            public void Log<TState>(LogLevel logLevel, EventId eventId, TState state, Exception exception, Func<TState, Exception, string> formatter)
+                => Lines.Add($"{_category}: {formatter(state, exception)}");
+
+            public void Dispose() { }
+        }
+
+        [Fact]
+        public void LoggersWriteThroughTheGivenFactoryUnderTheirCategory()
+        {
+            var recorder = new Recorder();
+            using (var factory = LoggerFactory.Create(builder => builder.AddProvider(recorder)))
+            {
+                new LogFactory(factory).CreateLogger<HelpersTests>().LogInformation("Blob {Name} uploaded", "logo.png");
+            }
+
+            Assert.Equal(new[] { $"{typeof(HelpersTests).FullName}: Blob logo.png uploaded" }, recorder.Lines);
         }
     }
 }
