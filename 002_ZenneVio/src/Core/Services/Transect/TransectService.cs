@@ -88,7 +88,8 @@ namespace ZenneVio.Core.Services.Transect
         /// </summary>
         public async Task RefreshQuestionnairesAsync()
         {
-            // The randomiser sets read with the questionnaires count their saved complete transects.
+            // The randomiser sets read with the questionnaires count their saved complete transects,
+            // and a questionnaire a saved transect uses is kept.
             await EnsureTransectsLoadedAsync();
 
             var questionnaires = await _questionnaireRepository.GetQuestionnairesAsync(Settings.UserId);
@@ -110,11 +111,9 @@ namespace ZenneVio.Core.Services.Transect
 
             if (headlines != null)
             {
-                var transects = await _transectRepository.GetAllTransectsAsync(Settings.UserId);
-
                 foreach (var old in questionnaires.Where(q => headlines.All(h => h.Id != q.Id)).ToList())
                 {
-                    if (transects.Any(t => t.QuestionnaireSqliteId == old.SqliteId))
+                    if (_transects.Any(t => t.QuestionnaireSqliteId == old.SqliteId))
                     {
                         continue;
                     }
