@@ -1,6 +1,6 @@
 /*
- * Treats two doubles as equal when they differ by at most Double.Epsilon, the smallest positive
- * double value.
+ * Treats two doubles as equal when they differ by no more than rounding error: a millionth of a
+ * millionth of the larger of the two, or of 1 where both are smaller.
  */
 using System;
 
@@ -10,7 +10,7 @@ namespace ZenneVio.Infrastructure.Extensions
     {
         public static bool IsEqual(this double original, double other)
         {
-            return Math.Abs(original - other) <= Double.Epsilon;
+            return Math.Abs(original - other) <= 1e-12 * Math.Max(1, Math.Max(Math.Abs(original), Math.Abs(other)));
         }
     }
 }

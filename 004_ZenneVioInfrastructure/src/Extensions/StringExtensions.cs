@@ -30,9 +30,10 @@ namespace ZenneVio.Infrastructure.Extensions
         /// <returns></returns>
         public static string ToCSSSafeSelectorString(this string theString)
         {
-            // Anchored at the start, this removes one leading match, e.g. "-3col" becomes "col";
-            // null input makes Regex.Replace throw.
-            var pattern = "^([0-9]|\\-\\d|\\-\\-)";
+            // Anchored at the start, this removes every leading digit, hyphen pair, hyphen before a
+            // digit and character the next step drops, e.g. "-3col", "12col" and ".5col" all become
+            // "col"; null input makes Regex.Replace throw.
+            var pattern = "^([0-9]|\\-\\d|\\-\\-|[^\\w\\s\\-])+";
             theString = Regex.Replace(theString, pattern, "", RegexOptions.Compiled);
             // Anything other than word characters, whitespace or hyphens is then dropped, e.g.
             // "a.b#c" becomes "abc".

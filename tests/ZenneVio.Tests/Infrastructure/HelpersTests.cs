@@ -55,6 +55,7 @@ namespace ZenneVio.Tests.Infrastructure
             Assert.False(new LatLong().IsValid());
             Assert.True(new LatLong(0, 0).IsZeroZero());
             Assert.False(1.5.IsEqual(1.6));
+            Assert.True(new LatLong(0.1 + 0.2, -0.1).Equals(new LatLong(0.3, -0.1)));
         }
 
         /// <summary>A logging provider that keeps each line logged through it, with its category.</summary>
