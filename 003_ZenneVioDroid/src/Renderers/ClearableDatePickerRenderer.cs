@@ -25,7 +25,7 @@ namespace ZenneVio.Droid.Renderers
 
             if (e.OldElement != null)
             {
-                ClearableDatePicker.NullableDateSelected -= Element_NullableDateSelected;
+                ((ClearableDatePicker)e.OldElement).NullableDateSelected -= Element_NullableDateSelected;
             }
 
             if (Control == null || e.NewElement == null)
@@ -63,6 +63,11 @@ namespace ZenneVio.Droid.Renderers
             if (Control != null)
             {
                 ClearableEditText.TextCleared -= Control_TextCleared;
+            }
+
+            if (Element != null)
+            {
+                ClearableDatePicker.NullableDateSelected -= Element_NullableDateSelected;
             }
 
             base.Dispose(disposing);

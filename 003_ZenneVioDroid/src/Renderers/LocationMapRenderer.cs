@@ -247,6 +247,11 @@ namespace ZenneVio.Droid.Renderers
 
         private void SetItems()
         {
+            if (NativeMap == null)
+            {
+                return;
+            }
+
             if (_items == null)
             {
                 _items = new List<Marker>();
