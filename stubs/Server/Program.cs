@@ -48,7 +48,8 @@ foreach (var item in seed.TrackedItems)
 }
 
 string FileUrl(HttpRequest request, string file) => $"{request.Scheme}://{request.Host}/files/{file}";
-double Coordinate(string value) => double.Parse(value.Replace(',', '.'), CultureInfo.InvariantCulture);
+// A number in a route, read as the server's model binding reads it: invariant, a comma grouping thousands.
+double Coordinate(string value) => double.Parse(value, CultureInfo.InvariantCulture);
 string Decode(string? base64)
 {
     try { return Encoding.UTF8.GetString(Convert.FromBase64String(base64 ?? "")); }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace ZenneVio.Helpers
 {
@@ -47,10 +48,10 @@ namespace ZenneVio.Helpers
         public string GetRequestPasswordResetEndpoint(string email) => _requestPasswordResetEndpoint + email;
         public string GetVerifyEmailEndpoint(Guid userId) => _verifyEmailEndpoint + userId.ToString();
 
-        public string GetGetLocations(double latitude, double longitude) => string.Format(_getLocationsEndpoint, latitude, longitude);
+        public string GetGetLocations(double latitude, double longitude) => string.Format(CultureInfo.InvariantCulture, _getLocationsEndpoint, latitude, longitude);
 
         public string GetTrackedItems(Guid questionnaireId, double latitude, double longitude, int top) =>
-            string.Format(_getTrackedItemsEndpoint, questionnaireId, latitude, longitude, top);
+            string.Format(CultureInfo.InvariantCulture, _getTrackedItemsEndpoint, questionnaireId, latitude, longitude, top);
 
         public string GetTrackedItemIteration(Guid trackedItemId, Guid iterationId) =>
             string.Format(_getTrackedItemIterationEndpoint, trackedItemId, iterationId);

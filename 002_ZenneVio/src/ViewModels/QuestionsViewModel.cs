@@ -102,12 +102,17 @@ namespace ZenneVio.ViewModels
                 return;
             }
 
-            await _transectService.SaveIterationsAsync(Iteration);
+            try
+            {
+                await _transectService.SaveIterationsAsync(Iteration);
 
-            // The back-stack entry is removed only after the save has completed.
-            await NavigationService.RemoveLastFromBackStackAsync();
-
-            IsBusy = false;
+                // The back-stack entry is removed only after the save has completed.
+                await NavigationService.RemoveLastFromBackStackAsync();
+            }
+            finally
+            {
+                IsBusy = false;
+            }
         }
 
         public Command<byte[]> ViewImageCommand => new Command<byte[]>(async (image) => await ViewImageAsync(image));

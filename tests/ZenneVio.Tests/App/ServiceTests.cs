@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -148,6 +149,7 @@ namespace ZenneVio.Tests.App
             Assert.True(await service.SendTransectNowAsync(service.InProgressTransect.TransectId));
 
             var trackedItems = Get<ITrackedItemService>();
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE"); // nearest first on a German phone too
             var item = (await trackedItems.GetTrackedItemsAsync(LitterBin, 54.3291, -2.7452)).First();
             Assert.Equal(("3 Finkle Street, Kendal", service.InProgressTransect.TransectId), (item.Address, item.IterationId));
             var answers = await trackedItems.GetTrackedItemAnswersAsync(item.Id, item.IterationId);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using Plugin.Geolocator;
@@ -84,6 +85,8 @@ namespace ZenneVio.Tests.App
         [Fact]
         public async Task AStartedSurveyAnswersItsStartSectionWhereTheDeviceIs()
         {
+            // A phone set to German writes numbers with a decimal comma.
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
             var questionnaire = await SignInAndDownloadAsync(StreetSurvey);
             Get<QuestionnairesViewModel>().StartTransectCommand.Execute(questionnaire);
             var start = await OpenAsync<StartTransectViewModel>();
@@ -224,6 +227,12 @@ namespace ZenneVio.Tests.App
             Assert.Equal(sections.InProgressTransect.TransectId, updated.IterationId);
             var condition = bin.Iteration.Answers[1].Question.Id;
             Assert.Equal("Missing", (await service.GetTrackedItemAnswersAsync(item.Id, updated.IterationId)).Single(a => a.QuestionId == condition).AnswerValue);
+
+            // Once the tab is let go (signed out), clearing the questionnaires (a new server) leaves it alone.
+            await UntilAsync(() => !trackedItems.IsBusy);
+            trackedItems.Cleanup();
+            await Get<ITransectService>().DeleteQuestionnairesAsync();
+            Assert.Empty(trackedItems.Feedback);
         }
 
         [Fact]

@@ -1,9 +1,9 @@
 /*
  * Builds the question list for one iteration of a questionnaire section that is shown beside a
  * map. Setting Iteration runs Setup, which puts the section name in the title and turns each
- * answer into an input control chosen by its question type. Those controls are appended to
- * QuestionsContainer, while an images answer becomes a SectionImages view placed in its own
- * container. The map tap command is passed straight to IterationMap. The image tap command reaches
+ * answer into an input control chosen by its question type. Those controls replace the previous
+ * iteration's in QuestionsContainer, while an images answer becomes a SectionImages view placed in
+ * its own container. The map tap command is passed straight to IterationMap. The image tap command reaches
  * SectionImages either at creation or through its change callback, so Iteration and that command
  * may be set in either order.
  */
@@ -94,8 +94,11 @@ namespace ZenneVio.Core.Controls
             SectionTitle.Text = Iteration.Section.Name;
 
             // Resetting here means a later iteration without an images answer leaves SectionImages
-            // null instead of keeping the previous one.
+            // null, and both containers empty, instead of keeping the previous iteration's views.
             SectionImages = null; // Clear previous section images (if any) to avoid duplicates
+            QuestionsContainer.Children.Clear();
+            SectionImagesContainer.Children.Clear();
+            SectionImagesContainer.IsVisible = false;
             foreach (IAnswer answer in Iteration.Answers)
             {
                 View control = null;

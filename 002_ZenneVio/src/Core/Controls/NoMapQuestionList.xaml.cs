@@ -36,7 +36,7 @@ namespace ZenneVio.Core.Controls
             => ((NoMapQuestionList)bindable).Setup();
 
         public static readonly BindableProperty SectionImageTappedCommandProperty = BindableProperty.Create(
-            nameof(SectionImageTappedCommand), typeof(ICommand), typeof(MapQuestionList),
+            nameof(SectionImageTappedCommand), typeof(ICommand), typeof(NoMapQuestionList),
             defaultBindingMode: BindingMode.TwoWay, propertyChanged: SectionImageTappedCommandChanged);
         public ICommand SectionImageTappedCommand
         {
@@ -74,6 +74,9 @@ namespace ZenneVio.Core.Controls
             SectionTitle.Text = Iteration.Section.Name;
 
             SectionImages = null; // Clear previous section images (if any) to avoid duplicates
+            QuestionsContainer.Children.Clear();
+            SectionImagesContainer.Children.Clear();
+            SectionImagesContainer.IsVisible = false;
             // A fresh layout on each Setup call keeps one iteration's controls grouped as one
             // child of QuestionsContainer.
             StackLayout qo_Container = new StackLayout();
@@ -130,8 +133,8 @@ namespace ZenneVio.Core.Controls
                 }
             }
             
-            // Added even when no answer produced a control, so QuestionsContainer always gains one
-            // child per Setup call.
+            // Added even when no answer produced a control, so QuestionsContainer always holds one
+            // child after a Setup call.
             QuestionsContainer.Children.Add(qo_Container);
 
             // The images container is made visible only in this branch.

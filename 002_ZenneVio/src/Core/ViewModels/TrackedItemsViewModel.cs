@@ -310,6 +310,9 @@ namespace ZenneVio.Core.ViewModels
             _messagingCenter.Unsubscribe<ITransectService>(this, "QuestionnaireDownloaded");
             _messagingCenter.Unsubscribe<ITransectService>(this, "TrackedItemSubmitted");
 
+            _transectService.PropertyChanged -= TransectService_PropertyChanged;
+            _transectService.Questionnaires.CollectionChanged -= Questionnaires_CollectionChanged;
+
             base.Cleanup();
         }
 

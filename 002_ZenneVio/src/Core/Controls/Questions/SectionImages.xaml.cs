@@ -2,7 +2,7 @@
  * Collects photos for an ImagesAnswer as a collection of byte arrays. Tapping the add area picks a
  * source, reads the chosen file into memory and appends its bytes. The delete command asks for
  * confirmation and removes one entry. Both paths share _isBusy, so only one add or delete runs at
- * a time, and every return path clears it.
+ * a time, and every return path clears it, a failed add too.
  */
 using System;
 using System.IO;
@@ -56,65 +56,76 @@ namespace ZenneVio.Core.Controls.Questions
             if (_isBusy) return;
             _isBusy = true;
 
-            await Plugin.Media.CrossMedia.Current.Initialize();
-
-            // Both sources need a camera here: without one, the method reports through the main
-            // page's snackbar and returns before any choice is offered.
-            if (!Plugin.Media.CrossMedia.Current.IsCameraAvailable || !Plugin.Media.CrossMedia.Current.IsTakePhotoSupported)
+            try
             {
-                ((IDradatraMainPage)Application.Current.MainPage).DisplaySnackbar("Unable to add picutre, no camera available.");
+                await Plugin.Media.CrossMedia.Current.Initialize();
+
+                // Both sources need a camera here: without one, the method reports through the main
+                // page's snackbar and returns before any choice is offered.
+                if (!Plugin.Media.CrossMedia.Current.IsCameraAvailable || !Plugin.Media.CrossMedia.Current.IsTakePhotoSupported)
+                {
+                    ((IDradatraMainPage)Application.Current.MainPage).DisplaySnackbar("Unable to add picutre, no camera available.");
+                    _isBusy = false;
+                    return;
+                }
+
+                Plugin.Media.Abstractions.MediaFile file = null;
+                string result = null;
+
+                // With the setting off, the sheet is skipped and the camera is used directly;
+                // cancelling or dismissing the sheet gives text that matches neither option, so file
+                // stays null.
+                if (Settings.AddExistingImage)
+                {
+                    result = await Application.Current.MainPage
+                          .DisplayActionSheet("Add image", "Cancel", null, "Add new from camera",
+                              "Add existing from gallery");
+                }
+                else
+                {
+                    result = "Add new from camera";
+                }
+
+
+                if (result == "Add new from camera")
+                    file = await GetImageFromCamera();
+                else if (result == "Add existing from gallery")
+                    file = await GetImageFromGallery();
+
+                // Null covers a cancelled choice, an unsupported source or a capture that the plugin
+                // returned as null.
+                if (file == null)
+                {
+                    _isBusy = false;
+                    return;
+                }
+
+                // The collection is created lazily because deleting the last image sets Value back to
+                // null.
+                if(_answer.Value == null)
+                    _answer.Value = new System.Collections.ObjectModel.ObservableCollection<byte[]>();
+
+                // The plugin's rotated image stream is copied into a byte array, so the stored answer
+                // holds plain bytes and no open stream.
+                var stream = file.GetStreamWithImageRotatedForExternalStorage();
+                var streamBytes = new MemoryStream();
+                stream.CopyTo(streamBytes);
+                var imageBytes = streamBytes.ToArray();
+                streamBytes.Dispose();
+                stream.Dispose();
+
+                _answer.Value.Add(imageBytes);
+            }
+            catch (Exception)
+            {
+                // The plugin throws where the photo can't be had, e.g. when the camera or storage
+                // permission is denied; the question stays open for another try.
+                ((IDradatraMainPage)Application.Current.MainPage).DisplaySnackbar("Unable to add picture, please try again.");
+            }
+            finally
+            {
                 _isBusy = false;
-                return;
             }
-
-            Plugin.Media.Abstractions.MediaFile file = null;
-            string result = null;
-
-            // With the setting off, the sheet is skipped and the camera is used directly;
-            // cancelling or dismissing the sheet gives text that matches neither option, so file
-            // stays null.
-            if (Settings.AddExistingImage)
-            {
-                result = await Application.Current.MainPage
-                      .DisplayActionSheet("Add image", "Cancel", null, "Add new from camera",
-                          "Add existing from gallery");
-            }
-            else
-            {
-                result = "Add new from camera";
-            }
-
-
-            if (result == "Add new from camera")
-                file = await GetImageFromCamera();
-            else if (result == "Add existing from gallery")
-                file = await GetImageFromGallery();
-
-            // Null covers a cancelled choice, an unsupported source or a capture that the plugin
-            // returned as null.
-            if (file == null)
-            {
-                _isBusy = false;
-                return;
-            }
-
-            // The collection is created lazily because deleting the last image sets Value back to
-            // null.
-            if(_answer.Value == null)
-                _answer.Value = new System.Collections.ObjectModel.ObservableCollection<byte[]>();
-
-            // The plugin's rotated image stream is copied into a byte array, so the stored answer
-            // holds plain bytes and no open stream.
-            var stream = file.GetStreamWithImageRotatedForExternalStorage();
-            var streamBytes = new MemoryStream();
-            stream.CopyTo(streamBytes);
-            var imageBytes = streamBytes.ToArray();
-            streamBytes.Dispose();
-            stream.Dispose();
-
-            _answer.Value.Add(imageBytes);
-
-            _isBusy = false;
         }
 		/// <summary>
 		/// Each read returns a new Command whose execute runs DeleteImageAsync with the given bytes

@@ -24,6 +24,7 @@ namespace ZenneVio.Core.Models.Questionnaires
             if (value != null)
             {
                 Value = new ObservableCollection<AnswerTypeValue>(value);
+                Value.CollectionChanged += ValueCollectionChanged;
             }
 
             SetupValidation(question.AnswerType);

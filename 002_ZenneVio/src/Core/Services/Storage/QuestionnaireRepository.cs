@@ -128,8 +128,8 @@ namespace ZenneVio.Core.Services.Storage
 
 					await _zenneViosDatabase.DeleteItemAsync(new DpoSection(section));
 				}
+				await _zenneViosDatabase.DeleteItemAsync(new DpoQuestionnaire(localQuestionnaire));
 			}
-			await _zenneViosDatabase.DeleteItemAsync(new DpoQuestionnaire(localQuestionnaire));
 		}
 
 		public async Task SaveQuestionnaireAsync(Questionnaire questionnaire)

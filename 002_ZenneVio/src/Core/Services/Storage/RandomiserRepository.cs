@@ -164,7 +164,7 @@ namespace ZenneVio.Core.Services.Storage
 
         public async Task DeleteRandomiserSetAsync(Guid randomiserSetId)
         {
-            var entries = await _zenneViosDatabase.GetItemsWhereAsync<DpoRandomiserSetEntry>(rse => rse.AssignmentId == randomiserSetId);
+            var entries = await _zenneViosDatabase.GetItemsWhereAsync<DpoRandomiserSetEntry>(rse => rse.AssignmentId == randomiserSetId && rse.UserId == Settings.UserId);
 
             foreach (var entry in entries)
             {
