@@ -2,7 +2,7 @@
  * Collects photos for an ImagesAnswer as a collection of byte arrays. Tapping the add area picks a
  * source, reads the chosen file into memory and appends its bytes. The delete command asks for
  * confirmation and removes one entry. Both paths share _isBusy, so only one add or delete runs at
- * a time, and every return path clears it, a failed add too.
+ * a time; the add clears it in its finally, whatever the outcome, and the delete on each return.
  */
 using System;
 using System.IO;
@@ -65,7 +65,6 @@ namespace ZenneVio.Core.Controls.Questions
                 if (!Plugin.Media.CrossMedia.Current.IsCameraAvailable || !Plugin.Media.CrossMedia.Current.IsTakePhotoSupported)
                 {
                     ((IDradatraMainPage)Application.Current.MainPage).DisplaySnackbar("Unable to add picutre, no camera available.");
-                    _isBusy = false;
                     return;
                 }
 
@@ -96,7 +95,6 @@ namespace ZenneVio.Core.Controls.Questions
                 // returned as null.
                 if (file == null)
                 {
-                    _isBusy = false;
                     return;
                 }
 
