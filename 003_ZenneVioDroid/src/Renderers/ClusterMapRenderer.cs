@@ -113,11 +113,11 @@ namespace ZenneVio.Droid.Renderers
             SetItems();
         }
 
-        public bool OnClusterItemClick(Java.Lang.Object p0)
+        public bool OnClusterItemClick(Java.Lang.Object item)
         {
             var map = (ClusterMap)Element;
 
-            var clusterItem = (ClusterItem)p0;
+            var clusterItem = (ClusterItem)item;
 
             var items = new List<ILocationMapItem>
             {
@@ -315,9 +315,9 @@ namespace ZenneVio.Droid.Renderers
 
         #region Constructor
 
-        public IconClusterRender(Context p0, GoogleMap p1, ClusterManager p2) : base(p0, p1, p2)
+        public IconClusterRender(Context context, GoogleMap map, ClusterManager clusterManager) : base(context, map, clusterManager)
         {
-            _context = p0;
+            _context = context;
 
             _pinBitmap = BitmapFactory.DecodeResource(_context.Resources, Resource.Drawable.map_pin_current);
         }
@@ -326,20 +326,20 @@ namespace ZenneVio.Droid.Renderers
 
         #region Methods
 
-        protected override void OnBeforeClusterItemRendered(Java.Lang.Object p0, MarkerOptions p1)
+        protected override void OnBeforeClusterItemRendered(Java.Lang.Object item, MarkerOptions markerOptions)
         {
-            base.OnBeforeClusterItemRendered(p0, p1);
+            base.OnBeforeClusterItemRendered(item, markerOptions);
 
-            p1.SetIcon(BitmapDescriptorFactory.FromResource(Resource.Drawable.map_pin_current));
+            markerOptions.SetIcon(BitmapDescriptorFactory.FromResource(Resource.Drawable.map_pin_current));
         }
 
-        protected override void OnBeforeClusterRendered(ICluster p0, MarkerOptions p1)
+        protected override void OnBeforeClusterRendered(ICluster cluster, MarkerOptions markerOptions)
         {
-            base.OnBeforeClusterRendered(p0, p1);
+            base.OnBeforeClusterRendered(cluster, markerOptions);
 
             var notificationView = new NotificationView(_context)
             {
-                Count = p0.Size.ToString()
+                Count = cluster.Size.ToString()
             };
 
             var measureSpec = View.MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified);
@@ -359,7 +359,7 @@ namespace ZenneVio.Droid.Renderers
 
             canvas2.DrawBitmap(notificationBitmap, bitmap.Width - notificationBitmap.Width, 0, null);
 
-            p1.SetIcon(BitmapDescriptorFactory.FromBitmap(bitmap));
+            markerOptions.SetIcon(BitmapDescriptorFactory.FromBitmap(bitmap));
         }
 
         #endregion
