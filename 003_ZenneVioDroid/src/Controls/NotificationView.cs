@@ -192,7 +192,7 @@ namespace ZenneVio.Droid.Controls
                     break;
             }
 
-            // This MUST be called, or eseLse the system will throw an exception as this method wouldn't
+            // This MUST be called, or else the system will throw an exception as this method wouldn't
             // have been overridden properly, and the system wouldn't know the size of the view.
             SetMeasuredDimension(useableWidth, useableHeight);
 
