@@ -92,8 +92,6 @@ namespace ZenneVio.Droid.Renderers
         {
             base.OnMapReady(map);
 
-            var locationMap = (LocationMap)Element;
-
             NativeMap.UiSettings.CompassEnabled = false;
             NativeMap.UiSettings.MyLocationButtonEnabled = false;
             NativeMap.UiSettings.MapToolbarEnabled = false;
