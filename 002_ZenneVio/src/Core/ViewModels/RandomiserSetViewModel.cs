@@ -176,9 +176,9 @@ namespace ZenneVio.Core.ViewModels
             if (visibleRegion == null)
                 return;
 
-            VisibleRandomiserSetEntries = RandomiserSetEntries.Where((Func<RandomiserSetEntryMapItem, bool>)(entry =>
+            VisibleRandomiserSetEntries = RandomiserSetEntries.Where(entry =>
                 entry.Latitude >= visibleRegion.Min.Latitude && entry.Latitude <= visibleRegion.Max.Latitude &&
-                entry.Longitude >= visibleRegion.Min.Longitude && entry.Longitude <= visibleRegion.Max.Longitude))
+                entry.Longitude >= visibleRegion.Min.Longitude && entry.Longitude <= visibleRegion.Max.Longitude)
                 .ToList();
 
             _visibleRegion = visibleRegion;

@@ -153,7 +153,7 @@ namespace ZenneVio.ViewModels.Base
 			// Resolve throws if the type was never registered in the container, even when
 			// Type.GetType found it.
 			var viewModel = _container.Resolve(viewModelType);
-			((BindableObject)view).BindingContext = viewModel;
+			view.BindingContext = viewModel;
 		}
     }
 }
