@@ -603,8 +603,7 @@ namespace ZenneVio.ViewModels
                 return;
             }
 
-            var result = await _randomiserRepository.GetRandomiserSetAsync(id);
-            var randomiserSet = result;
+            var randomiserSet = await _randomiserRepository.GetRandomiserSetAsync(id);
 
             var randomiserSetToUpdate = RandomiserSets.FirstOrDefault(rs => rs.Id == randomiserSet.Id);
 

@@ -102,10 +102,8 @@ namespace ZenneVio.Core.Services.Storage
             }
             else
             {
-                var dpoAnswerValueSingular = await _zenneViosDatabase
+                var answerValue = await _zenneViosDatabase
                     .GetItemWhereAsync<DpoAnswerValue>(avSinglar => avSinglar.AnswerId == dpoAnswer.SqliteId);
-
-                var answerValue = dpoAnswerValueSingular;
 
                 if (answerValue != null)
                 {
