@@ -32,7 +32,7 @@ namespace ZenneVio.Helpers
     private const string RandomiserTitleKey = "randomiser_title";
     private const string RandomiserUseListLocationOnlyKey = "randomiser_use_list_location_only";
 
-    private static readonly int MinimumMobileAppVersionDefault = 101;
+    private static readonly int MinimumMobileAppVersionDefault = (int)MobileAppVersion.Version2;
 
     private static readonly string AccessTokenDefault = string.Empty;
 
