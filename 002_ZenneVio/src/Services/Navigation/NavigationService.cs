@@ -19,8 +19,8 @@ namespace ZenneVio.Services.Navigation
 			get
 			{
 				var mainPage = Application.Current.MainPage as NavigationPage;
-				var viewModel = mainPage.Navigation.NavigationStack[mainPage.Navigation.NavigationStack.Count - 2];
-				return viewModel.BindingContext as ViewModelBase;
+				var previousPage = mainPage.Navigation.NavigationStack[mainPage.Navigation.NavigationStack.Count - 2];
+				return previousPage.BindingContext as ViewModelBase;
 			}
 		}
 
@@ -37,10 +37,10 @@ namespace ZenneVio.Services.Navigation
 			if ((Application.Current.MainPage is NavigationPage mainPage))
 			{
 				var rootPage = mainPage.Navigation.NavigationStack[mainPage.Navigation.NavigationStack.Count - 1];
-				var bindibleContext = (rootPage as TabbedPage);
-				if (bindibleContext != null)
+				var tabbedPage = (rootPage as TabbedPage);
+				if (tabbedPage != null)
 				{
-					foreach (var childPage in bindibleContext.Children)
+					foreach (var childPage in tabbedPage.Children)
 					{
 						if (childPage.BindingContext is ViewModelBase childViewModel)
 							await childViewModel.InitializeAsync(null);

@@ -36,10 +36,10 @@ namespace ZenneVio.Core.Services.Storage
                 throw new InvalidOperationException($"Can't load Transect {transectId}, not in database.");
             }
 
-            var dpoQuestionnaire = await _questionnaireRepository.GetQuestionnaireAsync(transect.QuestionnaireSqliteId);
+            var questionnaire = await _questionnaireRepository.GetQuestionnaireAsync(transect.QuestionnaireSqliteId);
 
             var sectionIterations = new List<SectionIterations>();
-            foreach (var section in dpoQuestionnaire.Sections)
+            foreach (var section in questionnaire.Sections)
             {
                 await _zenneViosDatabase
                     .GetItemsAsync<DpoIteration>();
