@@ -79,7 +79,7 @@ namespace ZenneVio.Core.Controls
             SectionImagesContainer.IsVisible = false;
             // A fresh layout on each Setup call keeps one iteration's controls grouped as one
             // child of QuestionsContainer.
-            StackLayout qo_Container = new StackLayout();
+            StackLayout questionsLayout = new StackLayout();
             foreach (IAnswer answer in Iteration.Answers)
             {
                 View control = null;
@@ -129,13 +129,13 @@ namespace ZenneVio.Core.Controls
                 // here.
                 if (control != null)
                 {
-                    qo_Container.Children.Add(control);
+                    questionsLayout.Children.Add(control);
                 }
             }
             
             // Added even when no answer produced a control, so QuestionsContainer always holds one
             // child after a Setup call.
-            QuestionsContainer.Children.Add(qo_Container);
+            QuestionsContainer.Children.Add(questionsLayout);
 
             // The images container is made visible only in this branch.
             if (SectionImages != null)

@@ -112,8 +112,8 @@ namespace ZenneVio.Core.Models.Questionnaires
                 Validations.Add(new IsNotNullOrDefault<ObservableCollection<AnswerTypeValue>>("Answer is required."));
             }
 
-            string numberSelectedsumStat = answerType.MinRequiredAnswers > 1 ? "{0} values must be selected." : "{0} value must be selected.";
-            Validations.Add(new HasRequiredNumberOfValues<ObservableCollection<AnswerTypeValue>>(answerType.MinRequiredAnswers, string.Format(numberSelectedsumStat, answerType.MinRequiredAnswers)));
+            string requiredCountFormat = answerType.MinRequiredAnswers > 1 ? "{0} values must be selected." : "{0} value must be selected.";
+            Validations.Add(new HasRequiredNumberOfValues<ObservableCollection<AnswerTypeValue>>(answerType.MinRequiredAnswers, string.Format(requiredCountFormat, answerType.MinRequiredAnswers)));
         }
 
         public override Task<bool> ParseAnswerAsync(IEnumerable<TrackedItemAnswer> values)
